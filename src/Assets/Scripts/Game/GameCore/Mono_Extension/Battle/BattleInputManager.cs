@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class BattleInputManager {
+	public delegate void VoidDelegate();
+	public static VoidDelegate OnMouseDown = null;
+	public static VoidDelegate OnMouseUp = null;
+    public static VoidDelegate OnRightMouseDown = null;
+    public static VoidDelegate OnRightMouseUp = null;
+    public static VoidDelegate OnMidMouseDown = null;
+    public static VoidDelegate OnMidMouseUp = null;
+
+    public static VoidDelegate OnFeedDown = null;
+    public static VoidDelegate OnFeedUp = null;
+
+    public static VoidDelegate OnCall = null;
+
+	public static void Update() {
+		if(Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Q)) {
+			if(OnMouseDown != null) {
+				OnMouseDown();
+
+			}
+		} else if(Input.GetMouseButtonDown(1) || Input.GetKeyDown(KeyCode.W)) {
+			if(OnRightMouseDown != null) {
+				OnRightMouseDown();
+			}
+		} else if(Input.GetMouseButtonDown(2) || Input.GetKeyDown(KeyCode.E)) {
+			if(OnMidMouseDown != null) {
+				OnMidMouseDown();
+			}
+		} else if(Input.GetMouseButtonUp(0) || Input.GetKeyUp(KeyCode.Q)) {
+			if(OnMouseUp != null) {
+				OnMouseUp();
+			}
+		}else if(Input.GetMouseButtonUp(1) || Input.GetKeyUp(KeyCode.W)) {
+			if(OnRightMouseUp != null) {
+				OnRightMouseUp();
+			}
+		} else if(Input.GetMouseButtonUp(2) || Input.GetKeyUp(KeyCode.E)) {
+			if(OnMidMouseUp != null) {
+				OnMidMouseUp();
+			}
+		}else if(Input.GetKeyDown(KeyCode.R)) {
+            if(OnFeedDown != null) {
+				OnFeedDown();
+			}
+		}else if(Input.GetKeyUp(KeyCode.R)) {
+            if(OnFeedUp != null) {
+                OnFeedUp();
+			}
+		}else if (Input.GetKeyDown(KeyCode.Tab)){
+			if (OnCall != null){
+				OnCall();
+			}
+		}
+	}
+
+
+}

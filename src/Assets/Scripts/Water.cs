@@ -1,0 +1,8 @@
+using UnityEngine;
+public class Water : Food
+{
+    public override bool Edible()
+    {
+        return true;   
+    }
+}

@@ -1,0 +1,5 @@
+public class ChannelType
+{
+    public const string ANIMAL_4399 = "a4399";
+    public const string ANIMAL_360 = "a360";
+}

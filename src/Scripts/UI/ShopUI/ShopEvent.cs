@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShopEvent : BaseEvent
+{
+    public ShopEvent(string type, object eventObj = null)
+        : base(type, eventObj)
+    {
+    }
+
+    public static readonly string NEWTAB_CLICK = "newTabClick";
+}

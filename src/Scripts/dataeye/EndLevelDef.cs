@@ -1,0 +1,6 @@
+public class EndLevelDef
+{
+	public uint endLevel;
+
+	public string endText = string.Empty;
+}

@@ -1,0 +1,8 @@
+public class TeamDef
+{
+	public uint id;
+
+	public string name;
+
+	public int avatarID;
+}
