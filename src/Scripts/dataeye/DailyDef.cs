@@ -31,6 +31,7 @@ public class DailyDef
 		SHARE = 21,
 		CHAT = 22,
 		SIGN = 23,
+		UNCOMPLETE = 24,
 	}
 
 	public void Read(ByteArray buf)

@@ -122,5 +122,9 @@ namespace usercmd {
             }
         }
 
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
     }
 }

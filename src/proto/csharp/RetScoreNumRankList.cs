@@ -120,5 +120,9 @@ namespace usercmd {
             }
         }
 
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
     }
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Debuger;
 using usercmd;
 
 public class HistoryHighScoreItem 

@@ -6,6 +6,13 @@ using System;
 public enum EnumAlertStyle{
 	OneButton = 0,
 	TwoButton = 1,
+	Default = 2,
+	YESNO = 3,
+	OKAndCancel = 4,
+	WithTwoButton = 5,
+	COMFIRM_CACEL = 6,
+	OK_ONLY = 7,
+	Common = 8,
 }
 public class TeamInviteAlert : MonoBehaviour {
 	

@@ -461,6 +461,7 @@ public class PhotoPanel : IProfilePanel
 
 public class PhotoItem
 {
+    public enum ENUM_PHOTO_STATE { AUTHING = 0, AUTHED = 1, AUTH_FAILED = 2 }
 
     private RetPhotoList.PhotoInfo info;
 

@@ -1,0 +1,7 @@
+namespace usercmd
+{
+	[global::ProtoBuf.ProtoContract(Name=@"MapObjectConfigType")]
+	public enum MapObjectConfigType
+	{
+	}
+}

@@ -1,0 +1,20 @@
+namespace usercmd
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ReqRefreshName")]
+	public class ReqRefreshName : global::ProtoBuf.IExtensible
+	{
+		public ReqRefreshName() {}
+
+		private string _Name = "";
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Name", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		[global::System.ComponentModel.DefaultValue("")]
+		public string Name
+		{
+			get { return _Name; }
+			set { _Name = value; }
+		}
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

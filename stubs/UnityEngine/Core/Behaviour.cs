@@ -1,0 +1,7 @@
+// Stand-in for Unity's Behaviour.
+namespace UnityEngine
+{
+	public class Behaviour : Component
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's MonoBehaviour.
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+	}
+}

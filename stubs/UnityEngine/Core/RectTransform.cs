@@ -1,0 +1,7 @@
+// Stand-in for Unity's RectTransform.
+namespace UnityEngine
+{
+	public class RectTransform : Transform
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's Transform.
+namespace UnityEngine
+{
+	public class Transform : Component
+	{
+	}
+}

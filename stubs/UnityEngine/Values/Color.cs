@@ -1,0 +1,7 @@
+// Stand-in for Unity's Color.
+namespace UnityEngine
+{
+	public struct Color
+	{
+	}
+}

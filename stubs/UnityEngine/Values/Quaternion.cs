@@ -1,0 +1,7 @@
+// Stand-in for Unity's Quaternion.
+namespace UnityEngine
+{
+	public struct Quaternion
+	{
+	}
+}
