@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class EventTriggerListener : MonoBehaviour, IPointerClickHandler
+{
+	public delegate void VoidDelegate(GameObject go);
+
+	public VoidDelegate onClick;
+
+	public static EventTriggerListener Get(GameObject go)
+	{
+		EventTriggerListener listener = go.GetComponent<EventTriggerListener>();
+		if (listener == null)
+		{
+			listener = go.AddComponent<EventTriggerListener>();
+		}
+		return listener;
+	}
+
+	public void OnPointerClick(PointerEventData eventData)
+	{
+		if (onClick != null)
+		{
+			onClick(gameObject);
+		}
+	}
+}

@@ -1,0 +1,18 @@
+public enum POP_TYPE
+{
+	NONE,
+	NORMAL,
+	Normal,
+	COMMON,
+	INFO,
+	OK,
+	TEXT,
+	ONLY_TEXT,
+	SOLID,
+	FLOAT,
+	ALERT,
+	ERROR,
+	IMPORTANT,
+	Warn,
+	ITEM_NORMAL,
+}

@@ -1,0 +1,4 @@
+public class UIMessage
+{
+    public string JumpBack;
+}

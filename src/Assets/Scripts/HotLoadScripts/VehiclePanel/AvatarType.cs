@@ -1,0 +1,6 @@
+public enum AvatarType
+{
+    actor,
+    bottomVehicle,
+    topVehicle,
+}

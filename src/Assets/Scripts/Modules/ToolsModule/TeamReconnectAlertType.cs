@@ -1,0 +1,5 @@
+public enum TeamReconnectAlertType
+{
+	normal,
+	withTime,
+}

@@ -1,0 +1,5 @@
+public enum EnumResouceType
+{
+    Picture,
+    WWW
+}

@@ -1,0 +1,5 @@
+public enum DayRewardMoneyEnum
+{
+    moguicon = 2001,
+    jiangguoicon = 2002,
+}

@@ -1,0 +1,7 @@
+public enum SignStatus
+{
+    signable,
+    alreadySign,
+    OutOfDate,
+    noMatchDate,
+}

@@ -1,0 +1,7 @@
+public enum EnumStageType
+{
+    UI,
+    BATTLE,
+    LIMIT_BATTLE,
+    TEAM_BATTLE,
+}

@@ -1,0 +1,4 @@
+public enum EnumActivityLinkType
+{
+    Team = 1,
+}

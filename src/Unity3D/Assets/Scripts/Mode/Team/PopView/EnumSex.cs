@@ -1,0 +1,5 @@
+public enum EnumSex
+{
+    女 = 0,
+    男 = 1,
+}

@@ -1,0 +1,7 @@
+namespace BT
+{
+    public abstract class BTPrecondition
+    {
+        public abstract bool Check();
+    }
+}

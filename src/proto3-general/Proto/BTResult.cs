@@ -1,0 +1,8 @@
+namespace BT
+{
+    public enum BTResult
+    {
+        Ended,
+        Running,
+    }
+}

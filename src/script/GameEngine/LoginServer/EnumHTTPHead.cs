@@ -1,0 +1,5 @@
+public enum EnumHTTPHead
+{
+    Message,
+    AddFriend,
+}

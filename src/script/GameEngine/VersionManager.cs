@@ -1,0 +1,4 @@
+public static class VersionManager
+{
+	public static string localVersion = LoginManager.Version;
+}

@@ -1,0 +1,94 @@
+// Stand-in for Unity's Texture and Texture2D: size and settings kept; PNG in and out by size only, no pixels.
+using System;
+using System.IO;
+using System.IO.Compression;
+
+namespace UnityEngine
+{
+	public enum TextureFormat
+	{
+		ARGB32 = 5
+	}
+
+	public enum FilterMode
+	{
+		Point,
+		Bilinear,
+		Trilinear
+	}
+
+	public class Texture : Object
+	{
+		public int width { get; set; }
+		public int height { get; set; }
+		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+		public int anisoLevel { get; set; } = 1;
+	}
+
+	public class Texture2D : Texture
+	{
+		internal Texture2D()
+		{
+		}
+
+		public Texture2D(int width, int height, TextureFormat format, bool mipChain)
+		{
+			this.width = width;
+			this.height = height;
+		}
+
+		public bool LoadImage(byte[] data)
+		{
+			if (data == null || data.Length < 24 || data[0] != 0x89 || data[1] != (byte)'P')
+				return false;
+			width = data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19];
+			height = data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23];
+			return true;
+		}
+
+		// A real PNG of the texture's size, every pixel transparent.
+		public byte[] EncodeToPNG()
+		{
+			var png = new MemoryStream();
+			png.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
+			byte[] ihdr = new byte[13];
+			BigEndian(ihdr, 0, (uint)width);
+			BigEndian(ihdr, 4, (uint)height);
+			ihdr[8] = 8;
+			ihdr[9] = 6;
+			Chunk(png, "IHDR", ihdr);
+			var raw = new MemoryStream();
+			using (var z = new ZLibStream(raw, CompressionLevel.Optimal, true))
+				z.Write(new byte[(width * 4 + 1) * height]);
+			Chunk(png, "IDAT", raw.ToArray());
+			Chunk(png, "IEND", Array.Empty<byte>());
+			return png.ToArray();
+		}
+
+		static void Chunk(Stream s, string type, byte[] data)
+		{
+			byte[] b = new byte[data.Length + 12];
+			BigEndian(b, 0, (uint)data.Length);
+			for (int i = 0; i < 4; i++)
+				b[4 + i] = (byte)type[i];
+			data.CopyTo(b, 8);
+			uint crc = 0xFFFFFFFF;
+			for (int i = 4; i < b.Length - 4; i++)
+			{
+				crc ^= b[i];
+				for (int k = 0; k < 8; k++)
+					crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1));
+			}
+			BigEndian(b, b.Length - 4, ~crc);
+			s.Write(b);
+		}
+
+		static void BigEndian(byte[] b, int at, uint v)
+		{
+			b[at] = (byte)(v >> 24);
+			b[at + 1] = (byte)(v >> 16);
+			b[at + 2] = (byte)(v >> 8);
+			b[at + 3] = (byte)v;
+		}
+	}
+}

@@ -1,0 +1,74 @@
+// Stand-in for Unity's UnityEvent and UnityAction: listeners kept in order, called on Invoke.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+	public abstract class UnityEventBase
+	{
+		readonly List<Delegate> calls = new List<Delegate>();
+
+		protected void Add(Delegate call)
+		{
+			calls.Add(call);
+		}
+
+		protected void Remove(Delegate call)
+		{
+			calls.RemoveAll(c => c.Equals(call));
+		}
+
+		// Listeners added or removed while the event runs take effect from the next Invoke.
+		protected Delegate[] Calls()
+		{
+			return calls.ToArray();
+		}
+
+		public void RemoveAllListeners()
+		{
+			calls.Clear();
+		}
+	}
+
+	public class UnityEvent : UnityEventBase
+	{
+		public void AddListener(UnityAction call)
+		{
+			Add(call);
+		}
+
+		public void RemoveListener(UnityAction call)
+		{
+			Remove(call);
+		}
+
+		public void Invoke()
+		{
+			foreach (UnityAction call in Calls())
+				call();
+		}
+	}
+
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0> call)
+		{
+			Add(call);
+		}
+
+		public void RemoveListener(UnityAction<T0> call)
+		{
+			Remove(call);
+		}
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> call in Calls())
+				call(arg0);
+		}
+	}
+}

@@ -1,0 +1,19 @@
+// Stand-in for Unity's RectOffset: the four paddings of a layout.
+namespace UnityEngine
+{
+	public class RectOffset
+	{
+		public int left;
+		public int right;
+		public int top;
+		public int bottom;
+
+		public RectOffset(int left, int right, int top, int bottom)
+		{
+			this.left = left;
+			this.right = right;
+			this.top = top;
+			this.bottom = bottom;
+		}
+	}
+}
