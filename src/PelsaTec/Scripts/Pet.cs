@@ -748,7 +748,7 @@ public class Pet : BaseActor
         _isDead = false;
     }
 
-    public void Dead(Pet killer)
+    public void Dead(Pet killer = null)
     {
         ResetState(true);
         ClearHideEffect();

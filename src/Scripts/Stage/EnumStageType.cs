@@ -4,4 +4,5 @@ public enum EnumStageType
     BATTLE,
     LIMIT_BATTLE,
     TEAM_BATTLE,
+    GUIDE,
 }

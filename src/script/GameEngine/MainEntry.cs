@@ -52,6 +52,7 @@ public class MainEntry : MonoBehaviour
 
 	private void OnLoginSuccess(BaseEvent evt)
 	{
+		ChatManager.Instance.SynOfflineMessage();
 		StageManager.Show(EnumStageType.UI);
 	}
 

@@ -73,6 +73,15 @@ namespace UnityEngine
 			return add && Lenient && !type.IsAbstract && typeof(Component).IsAssignableFrom(type) ? AddComponent(type) : null;
 		}
 
+		public T[] GetComponents<T>()
+		{
+			var list = new List<T>();
+			foreach (var c in components)
+				if (c is T x)
+					list.Add(x);
+			return list.ToArray();
+		}
+
 		public T GetComponentInChildren<T>()
 		{
 			foreach (var c in GetComponentsInChildren<T>())

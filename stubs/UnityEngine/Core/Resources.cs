@@ -29,6 +29,8 @@ namespace UnityEngine
 				o = Prefab(path, File.ReadAllLines(file + ".prefab"));
 			else if (type.IsAssignableFrom(typeof(TextAsset)) && text != null)
 				o = new TextAsset(File.ReadAllBytes(file + text));
+			else if (type == typeof(Sprite))
+				o = Sprite.Create(new Texture2D(64, 64, TextureFormat.ARGB32, false), new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
 			else if (type != typeof(Object) && type != typeof(GameObject) && type != typeof(TextAsset) && !type.IsAbstract)
 				o = (Object)(type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes) != null
 					? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type));
@@ -69,7 +71,11 @@ namespace UnityEngine
 		{
 			foreach (var n in names.Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
 				if (TypeOf(n) is Type t && !t.IsAbstract)
-					g.Get(t, true);
+				{
+					// a sprite renderer's art is missing: a blank sprite stands in for it
+					if (g.Get(t, true) is SpriteRenderer renderer)
+						renderer.sprite = Load<Sprite>(path);
+				}
 				else
 					Debug.LogError("Prefab " + path + ": no component type '" + n + "'");
 		}

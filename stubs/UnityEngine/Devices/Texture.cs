@@ -1,4 +1,4 @@
-// Stand-in for Unity's Texture and Texture2D: size and settings kept; PNG in and out by size only, no pixels.
+// Stand-in for Unity's Texture and Texture2D: size, settings and pixels kept; EncodeToPNG writes a real PNG, LoadImage reads only a PNG's size.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -27,6 +27,8 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
+		Color[] pixels;
+
 		internal Texture2D()
 		{
 		}
@@ -37,16 +39,24 @@ namespace UnityEngine
 			this.height = height;
 		}
 
+		public Color[] GetPixels() => pixels != null ? (Color[])pixels.Clone() : new Color[width * height];
+
+		public void SetPixels(Color[] colors) => pixels = (Color[])colors.Clone();
+
+		public void Apply()
+		{
+		}
+
 		public bool LoadImage(byte[] data)
 		{
 			if (data == null || data.Length < 24 || data[0] != 0x89 || data[1] != (byte)'P')
 				return false;
+			pixels = null;
 			width = data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19];
 			height = data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23];
 			return true;
 		}
 
-		// A real PNG of the texture's size, every pixel transparent.
 		public byte[] EncodeToPNG()
 		{
 			var png = new MemoryStream();
@@ -57,13 +67,29 @@ namespace UnityEngine
 			ihdr[8] = 8;
 			ihdr[9] = 6;
 			Chunk(png, "IHDR", ihdr);
+			byte[] rows = new byte[(width * 4 + 1) * height];
+			Color[] px = GetPixels();
+			for (int y = 0; y < height; y++)
+			{
+				for (int x = 0; x < width; x++)
+				{
+					Color c = px[(height - 1 - y) * width + x];
+					int at = y * (width * 4 + 1) + 1 + x * 4;
+					rows[at] = Byte(c.r);
+					rows[at + 1] = Byte(c.g);
+					rows[at + 2] = Byte(c.b);
+					rows[at + 3] = Byte(c.a);
+				}
+			}
 			var raw = new MemoryStream();
 			using (var z = new ZLibStream(raw, CompressionLevel.Optimal, true))
-				z.Write(new byte[(width * 4 + 1) * height]);
+				z.Write(rows);
 			Chunk(png, "IDAT", raw.ToArray());
 			Chunk(png, "IEND", Array.Empty<byte>());
 			return png.ToArray();
 		}
+
+		static byte Byte(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
 
 		static void Chunk(Stream s, string type, byte[] data)
 		{

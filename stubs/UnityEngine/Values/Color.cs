@@ -20,6 +20,7 @@ namespace UnityEngine
 		{
 		}
 
+		public static Color black => new Color(0, 0, 0);
 		public static Color white => new Color(1, 1, 1);
 		public static Color red => new Color(1, 0, 0);
 		public static Color green => new Color(0, 1, 0);
@@ -34,6 +35,5 @@ namespace UnityEngine
 
 		public override bool Equals(object o) => o is Color c && this == c;
 		public override int GetHashCode() => r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() << 4);
-		public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 	}
 }

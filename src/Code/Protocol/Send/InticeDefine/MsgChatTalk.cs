@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ProtoBuf;
 using System.ComponentModel;
 
@@ -7,6 +8,24 @@ namespace usercmd
     [Serializable, ProtoContract(Name = @"MsgChatTalk")]
     public class MsgChatTalk : IExtensible
     {
+
+        private ulong _UserId = default(ulong);
+
+        [ProtoMember(1, IsRequired = false, Name = @"UserId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(ulong))]
+        public ulong UserId
+        {
+            get { return _UserId; }
+            set { _UserId = value; }
+        }
+
+        private readonly List<Talk> _Talks = new List<Talk>();
+
+        [ProtoMember(2, Name = @"Talks", DataFormat = DataFormat.Default)]
+        public List<Talk> Talks
+        {
+            get { return _Talks; }
+        }
 
         [Serializable, ProtoContract(Name = @"Talk")]
         public class Talk : IExtensible

@@ -67,7 +67,7 @@ public class GuidePlayer : IGuideModule
             cdStart = Time.realtimeSinceStartup;
             isSpeedUp = true;
             speedUpStart = Time.realtimeSinceStartup;
-            if ((int)GuideManager.Step < (int)GuideStep.SHOW_SPEED_BTN)
+            if ((int)GuideManager.Step <= (int)GuideStep.SHOW_SPEED_BTN)
             {
                 if (SingletonBase<BattleModel>.Instance.MyInfo.water > 45)
                 {

@@ -1,0 +1,6 @@
+public enum FilterType
+{
+    All,
+    Type1,
+    Type2
+}

@@ -1,0 +1,6 @@
+public enum SortType1
+{
+    TypeA,
+    TypeB,
+    TypeC
+}

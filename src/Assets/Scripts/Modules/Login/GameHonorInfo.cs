@@ -1,0 +1,5 @@
+public class GameHonorInfo
+{
+    public uint animalID;
+    public uint score;
+}

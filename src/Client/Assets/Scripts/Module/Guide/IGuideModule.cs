@@ -1,0 +1,7 @@
+public interface IGuideModule
+{
+    void Init();
+    void Next();
+    void Update();
+    void Dispose();
+}

@@ -1,0 +1,5 @@
+public interface IMessageCell
+{
+    void OnShow();
+    void OnHide();
+}

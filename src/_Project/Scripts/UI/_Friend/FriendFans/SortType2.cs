@@ -1,0 +1,6 @@
+public enum SortType2
+{
+    TypeA,
+    TypeB,
+    TypeC
+}

@@ -1,0 +1,5 @@
+public enum SortType3
+{
+    TypeA,
+    TypeB
+}

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+// Boots the game as the player does, against the server stand-in started in-process with the test's replies.
+public sealed class Session : IDisposable
+{
+	public readonly GameServer Server;
+	public readonly Player Player;
+	readonly string _dataDir;
+
+	public Session(string replies, bool returningPlayer = false)
+	{
+		_dataDir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", _dataDir);
+		LoginManager.Account = string.Empty;
+		LoginManager.Password = string.Empty;
+		Global.isFirstLogin = !returningPlayer;
+		LoginPanel.isShowTeamReAlertWhenLogin = true;
+		LoginPanel.isShowSurvivalReAlertWhenLogin = true;
+		Server = new GameServer(replies);
+		Server.Start(0);
+		Player = new Player(Server.HttpPort.ToString());
+	}
+
+	public string Tree(string path = null)
+	{
+		return Player.Run(path == null ? "tree" : "tree " + path);
+	}
+
+	public bool Shows(string text)
+	{
+		return Tree().Contains(text);
+	}
+
+	// Runs frames until the condition holds, giving the sockets time to answer.
+	public void Until(Func<bool> condition, int frames = 200)
+	{
+		for (int i = 0; i < frames && !condition(); i++)
+		{
+			Player.Tick(1);
+		}
+		if (!condition())
+		{
+			throw new TimeoutException("not reached; server log:\n" + string.Join("\n", Server.Log.ToArray()) + "\nscreen:\n" + Tree());
+		}
+	}
+
+	public bool Received(string line)
+	{
+		return Server.Log.ToArray().Any(l => l.StartsWith(line));
+	}
+
+	public void Dispose()
+	{
+		PlayerLoop.Reset();
+		Server.Stop();
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
+		if (Directory.Exists(_dataDir))
+		{
+			Directory.Delete(_dataDir, true);
+		}
+	}
+}
