@@ -94,10 +94,12 @@ public class GameServer
 			}
 			string cookie = ctx.Request.Headers["Cookie"];
 			var res = ctx.Response;
+			res.KeepAlive = false;
 			if (fields["c"] == null)
 			{
-				Record("http " + ctx.Request.Url.AbsolutePath + " " + fields.ToString(Formatting.None));
-				res.StatusCode = 404;
+				string path = ctx.Request.Url.AbsolutePath;
+				Record("http " + path + " " + fields.ToString(Formatting.None));
+				res.StatusCode = replies["http"]?[path] != null ? 200 : 404;
 				res.Close();
 				continue;
 			}
@@ -113,6 +115,7 @@ public class GameServer
 			}
 			byte[] body = list.Count == 0 ? Package(cmd, new byte[0]) : Encode(list[Math.Min(n, list.Count - 1)], typeof(usercmd.MsgType), cmd);
 			res.AddHeader("Set-Cookie", (string)replies["cookie"] ?? "sid=1");
+			res.ContentLength64 = body.Length;
 			res.OutputStream.Write(body, 0, body.Length);
 			res.Close();
 		}
