@@ -62,6 +62,7 @@ public class FriendPageFind : FriendPage
     private void SaoYiSaoOnClick()
     {
         QRCodeScan.Ins.Start(QRCodeScanOverSearch);
+        ModuleManager.Show(ModuleType.FRIEND_QRCODE);
     }
 
     /// <summary>

@@ -9,42 +9,66 @@ using UnityEngine.UI;
 
 public class Player
 {
-	public Player(string serverPort = null)
+	public Player(string serverPort = null, bool guide = false)
 	{
 		PlayerLoop.Reset();
 		GameObject main = new GameObject("Main");
 		main.AddComponent<Initiator>();
 		if (serverPort != null)
 		{
-			Initiator.instance.serverPort = serverPort;
+			// every address of the settings moves to the given port
+			Initiator settings = Initiator.instance;
+			string from = ":" + settings.serverPort + "/", to = ":" + serverPort + "/";
+			settings.cdnUrl = settings.cdnUrl.Replace(from, to);
+			settings.PhotoCndUrl = settings.PhotoCndUrl.Replace(from, to);
+			settings.PhotoServerAddress = (settings.PhotoServerAddress + "/").Replace(from, to).TrimEnd('/');
+			settings.surveyUrl = (settings.surveyUrl + "/").Replace(from, to).TrimEnd('/');
+			settings.serverPort = serverPort;
 		}
 		main.AddComponent<ShareSDK>();
-		main.AddComponent<MainEntry>();
+		main.AddComponent<MainEntry>().IsGuide = guide;
 	}
 
 	public string Run(string line)
 	{
 		string[] words = line.Trim().Split(' ', 3);
+		string path = line.Trim().Substring(words[0].Length).Trim();
 		switch (words[0])
 		{
 			case "tick":
 				Tick(words.Length > 1 ? int.Parse(words[1]) : 1);
 				return "";
 			case "click":
-				Click(Find(words[1]));
+				Click(Find(path));
 				return "";
 			case "type":
-				Type(Find(words[1]), words.Length > 2 ? words[2] : "");
+				// a PATH with spaces is written in quotes
+				string[] typed = path.StartsWith("\"") ? path.Substring(1).Split('"', 2) : path.Split(' ', 2);
+				Type(Find(typed[0]), typed.Length > 1 ? typed[1].Trim() : "");
 				return "";
 			case "toggle":
-				Toggle toggle = Only<Toggle>(Find(words[1]));
+				Toggle toggle = Only<Toggle>(Find(path));
 				toggle.isOn = !toggle.isOn;
+				return "";
+			case "pick":
+				Only<Dropdown>(Find(words[1])).value = int.Parse(words[2]);
+				return "";
+			case "gps":
+				SingletonBase<GPSInfo>.Ins.Save(words.Length > 1 ? words[1] : "");
+				return "";
+			case "scan":
+				SingletonBase<QRCodeScan>.Ins.Save("1|" + (words.Length > 1 ? words[1] : ""));
+				return "";
+			case "shake":
+				Input.acceleration = new Vector3(3, 0, 0);
+				Tick(2);
+				Input.acceleration = Vector3.zero;
 				return "";
 			case "tree":
 				StringBuilder text = new StringBuilder();
 				if (words.Length > 1)
 				{
-					Tree(Find(words[1]), 0, text);
+					Tree(Find(path), 0, text);
 				}
 				else
 				{

@@ -5,7 +5,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
-		Player player = new Player(args.Length > 0 ? args[0] : null);
+		Player player = new Player(args.Length > 0 ? args[0] : null, Array.IndexOf(args, "guide") >= 0);
 		player.Tick(1);
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")

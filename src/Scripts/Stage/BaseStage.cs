@@ -1,9 +1,23 @@
+using UnityEngine;
+
 public abstract class BaseStage : EventDispatcher
 {
     protected string _sceneName;
+    private static GameObject _scene;
 
     public virtual void Init()
     {
+        if (_scene != null)
+        {
+            Object.Destroy(_scene);
+            _scene = null;
+        }
+        GameObject scene = Resources.Load<GameObject>("Scene/" + _sceneName);
+        if (scene != null)
+        {
+            _scene = Object.Instantiate(scene);
+            _scene.name = _sceneName;
+        }
     }
 
     public virtual void Preload()

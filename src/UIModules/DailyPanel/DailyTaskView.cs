@@ -21,6 +21,7 @@ public class DailyTaskView : MonoBehaviour
             for (int i = 0; i < list.Count; i++)
             {
                 GameObject go = Instantiate(itemModel);
+                go.name = "Item" + list[i].id;
                 go.transform.SetParent(content, false);
                 go.SetActive(true);
                 DailyActivityItem item = go.AddComponent<DailyActivityItem>();
@@ -30,7 +31,6 @@ public class DailyTaskView : MonoBehaviour
         }
 
         HttpManager.AddCmdListener(MsgType.GetDailyTaskInfos, OnGetDailyTaskInfos);
-        HttpManager.AddCmdListener(MsgType.GetDailyTaskAward, RequestTaskInfos);
     }
 
     public void Show()
@@ -45,7 +45,7 @@ public class DailyTaskView : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    private void RequestTaskInfos(BaseEvent evt = null)
+    private void RequestTaskInfos()
     {
         HttpManager.Request(HttpManager.CreateWWWForm(MsgType.GetDailyTaskInfos), EnumHTTPHead.Message);
     }
@@ -70,6 +70,5 @@ public class DailyTaskView : MonoBehaviour
     private void OnDestroy()
     {
         HttpManager.RemoveCmdListener(MsgType.GetDailyTaskInfos, OnGetDailyTaskInfos);
-        HttpManager.RemoveCmdListener(MsgType.GetDailyTaskAward, RequestTaskInfos);
     }
 }

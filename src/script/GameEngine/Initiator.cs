@@ -17,6 +17,7 @@ public class Initiator : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+		Global.font = Resources.Load<Font>("Font/Main");
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(Resources.Load<TextAsset>("Settings").text);
 		XmlElement settings = doc.DocumentElement;

@@ -6,6 +6,8 @@ public class MainEntry : MonoBehaviour
 {
 	public static MainEntry Instance { get; private set; }
 
+	public bool IsGuide;
+
 	private static List<Action> _nextFrame = new List<Action>();
 	private static List<Action> _lateUpdate = new List<Action>();
 
@@ -53,7 +55,7 @@ public class MainEntry : MonoBehaviour
 	private void OnLoginSuccess(BaseEvent evt)
 	{
 		ChatManager.Instance.SynOfflineMessage();
-		StageManager.Show(EnumStageType.UI);
+		StageManager.Show(IsGuide ? EnumStageType.GUIDE : EnumStageType.UI);
 	}
 
 	void Update()

@@ -199,6 +199,7 @@ public class LoginPanel : AppModule {
 		teamActivityBtn.onClick.AddListener (OnShowTeamActivityPanel);
 
 		BtnRelation = _modelUI.FindChild("BtnRelation").gameObject.AddComponent<RelationButton>();
+		ModuleManager.Show(ModuleType.FRIEND_ENTRY, null);
 
 		LoginManager.activedHeadIconList.AddRange (LoginManager.defaultActivedHeadIconList);
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input: a device at rest (no button, key or motion).
+// Stand-in for Unity's Input: a device at rest (no button or key; acceleration is what the host sets).
 namespace UnityEngine
 {
 	public enum KeyCode
@@ -12,7 +12,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static Vector3 acceleration => Vector3.zero;
+		public static Vector3 acceleration { get; set; }
 
 		public static bool GetMouseButton(int button) => false;
 		public static bool GetMouseButtonDown(int button) => false;

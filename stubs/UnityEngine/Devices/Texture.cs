@@ -13,8 +13,7 @@ namespace UnityEngine
 	public enum FilterMode
 	{
 		Point,
-		Bilinear,
-		Trilinear
+		Bilinear
 	}
 
 	public class Texture : Object

@@ -1,4 +1,4 @@
-// Stand-in for Unity's WebCamTexture: the device has no cameras; a texture made anyway gives blank pixels.
+// Stand-in for Unity's WebCamTexture: no cameras, unless the host sets View (what a back camera sees, filling any block read from it).
 namespace UnityEngine
 {
 	public struct WebCamDevice
@@ -9,7 +9,9 @@ namespace UnityEngine
 
 	public sealed class WebCamTexture : Texture
 	{
-		public static WebCamDevice[] devices => new WebCamDevice[0];
+		public static Texture2D View;
+
+		public static WebCamDevice[] devices => new WebCamDevice[View == null ? 0 : 1];
 
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight)
 		{
@@ -21,6 +23,16 @@ namespace UnityEngine
 		{
 		}
 
-		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight) => new Color[blockWidth * blockHeight];
+		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
+		{
+			var block = new Color[blockWidth * blockHeight];
+			if (View == null)
+				return block;
+			Color[] seen = View.GetPixels();
+			for (int j = 0; j < blockHeight; j++)
+				for (int i = 0; i < blockWidth; i++)
+					block[j * blockWidth + i] = seen[j * View.height / blockHeight * View.width + i * View.width / blockWidth];
+			return block;
+		}
 	}
 }

@@ -49,6 +49,9 @@ namespace UnityEngine.UI
 
 		void OnEnable()
 		{
+			// on a prefab, a toggle is in the group on its parent, as the Inspector would have set it
+			if (m_Group == null && gameObject.Lenient && transform.parent != null)
+				m_Group = transform.parent.gameObject.Get(typeof(ToggleGroup), false) as ToggleGroup;
 			if (m_Group == null || m_Group.toggles.Contains(this))
 				return;
 			m_Group.toggles.Add(this);

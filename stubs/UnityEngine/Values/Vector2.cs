@@ -12,14 +12,12 @@ namespace UnityEngine
 			this.y = y;
 		}
 
-		public void Set(float newX, float newY)
+		// double, not float: Task_Progress_Radar passes the protocol's double coordinates.
+		public void Set(double newX, double newY)
 		{
-			x = newX;
-			y = newY;
+			x = (float)newX;
+			y = (float)newY;
 		}
-
-		// Task_Progress_Radar passes the protocol's double coordinates.
-		public void Set(double newX, double newY) => Set((float)newX, (float)newY);
 
 		public static Vector2 zero => new Vector2(0, 0);
 		public static Vector2 one => new Vector2(1, 1);

@@ -10,11 +10,6 @@ public static class GeneralUtils
 			PopManager.ShowSimpleItem("用户名不能为空", POP_TYPE.NONE, 1.5f);
 			return false;
 		}
-		if (DirtyWordConfig.CheckIsDirtyWord(name))
-		{
-			PopManager.ShowSimpleItem("请不要在用户名中输入敏感的词汇哦!", POP_TYPE.NONE, 1.5f);
-			return false;
-		}
 		return true;
 	}
 
@@ -23,11 +18,6 @@ public static class GeneralUtils
 		if (string.IsNullOrEmpty(password))
 		{
 			PopManager.ShowSimpleItem("密码不能为空", POP_TYPE.NONE, 1.5f);
-			return false;
-		}
-		if (password == account)
-		{
-			PopManager.ShowSimpleItem("密码不能与账号相同", POP_TYPE.NONE, 1.5f);
 			return false;
 		}
 		return true;

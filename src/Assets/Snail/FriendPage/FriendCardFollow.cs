@@ -34,6 +34,9 @@ public class FriendCardFollow : FriendCard
 		BtnJoinGame.onClick.AddListener (JoinGameOnClick);
         headIconBtn.onClick.AddListener(onShowProfile);
         chatBtn.onClick.AddListener(OnChat);
+        transform.Find("Remark").GetComponent<Button>().onClick.AddListener(() => SingletonBase<FriendManagerData>.Ins.MAINUI.DIALOGSETREMARK.Open(DATA));
+        transform.Find("CancelFollow").GetComponent<Button>().onClick.AddListener(CancelFollowOnClick);
+        transform.Find("AddBlacklist").GetComponent<Button>().onClick.AddListener(AddBlacklistOnClick);
 		gameObject.SetActive (false);
 	}
 

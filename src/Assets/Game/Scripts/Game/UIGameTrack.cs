@@ -77,6 +77,7 @@ public class UIGameTrack : MonoBehaviour
         TAGGROUP.TagOnChoose = IndexOnChoose;
 
         PlayerDataGameTrack.Ins.Setup(this);
+        Open();
     }
 
     void IndexOnChoose(int index, bool state)

@@ -96,6 +96,7 @@ public class SignPanel : MonoBehaviour
 
         if (!isInited)
         {
+            isInited = true;
             signDayDataMap = new Dictionary<int, List<SignDayData>>();
 
             HttpManager.AddCmdListener(MsgType.RecvSReward, onGetContinuesRewardsSucess);

@@ -257,6 +257,7 @@ public class ShareGamePanel : AppModule
 
     private void onClickShareZone()
     {
+        m_SharePanel.Show();
         ShareSDKCenterPlugins.Instance.Share(LoginManager.playerId, LoginManager.Account);
     }
 

@@ -98,6 +98,7 @@ public class ShareScreenshotPanel : AppModule
 
     private void Share()
     {
+        m_SharePanel.Show(imagePath);
         ShareSDKCenterPlugins.Instance.ShareImage(imagePath);
     }
 
