@@ -46,6 +46,17 @@ public class Player
 				string[] typed = path.StartsWith("\"") ? path.Substring(1).Split('"', 2) : path.Split(' ', 2);
 				Type(Find(typed[0]), typed.Length > 1 ? typed[1].Trim() : "");
 				return "";
+			case "press":
+				// pointer down on PATH, moved by DX DY when given, and held until "release"
+				Press(words.Length > 2 ? words[1] : path, words.Length > 2 ? words[2] : "");
+				return "";
+			case "release":
+				Release(Find(path));
+				return "";
+			case "drag":
+				Press(words[1], words[2]);
+				Release(Find(words[1]));
+				return "";
 			case "toggle":
 				Toggle toggle = Only<Toggle>(Find(path));
 				toggle.isOn = !toggle.isOn;
@@ -148,6 +159,46 @@ public class Player
 		foreach (IPointerClickHandler handler in target.GetComponents<IPointerClickHandler>())
 		{
 			handler.OnPointerClick(touch);
+		}
+	}
+
+	PointerEventData _held;
+
+	void Press(string path, string by)
+	{
+		GameObject target = Find(path);
+		Vector2 at = target.transform.position;
+		_held = new PointerEventData { position = at, pressPosition = at };
+		foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
+		{
+			handler.OnPointerDown(_held);
+		}
+		string[] d = by.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (d.Length == 2)
+		{
+			_held.position = at + new Vector2(float.Parse(d[0]), float.Parse(d[1]));
+			foreach (IBeginDragHandler handler in target.GetComponents<IBeginDragHandler>())
+			{
+				handler.OnBeginDrag(_held);
+			}
+			foreach (IDragHandler handler in target.GetComponents<IDragHandler>())
+			{
+				handler.OnDrag(_held);
+			}
+		}
+	}
+
+	void Release(GameObject target)
+	{
+		PointerEventData touch = _held ?? new PointerEventData();
+		_held = null;
+		foreach (IEndDragHandler handler in target.GetComponents<IEndDragHandler>())
+		{
+			handler.OnEndDrag(touch);
+		}
+		foreach (IPointerUpHandler handler in target.GetComponents<IPointerUpHandler>())
+		{
+			handler.OnPointerUp(touch);
 		}
 	}
 
