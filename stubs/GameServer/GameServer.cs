@@ -15,7 +15,8 @@ public class GameServer
 {
 	// JSON: { "cookie": "...", "http"|"team"|"room": { "<cmd name>": { "request": "<usercmd class of the sent body>",
 	//   "replies": [ { "cmd": "<cmd name, default: the request's>", "type": "<usercmd class, none: empty body>", "fields": { ... } } ] } } }.
-	// A socket request gets every reply listed; the n-th HTTP request of a cmd gets the n-th reply (the last one repeats).
+	// A socket request gets every reply listed; the n-th HTTP request of a cmd gets the n-th reply (the last one repeats),
+	// unless a reply's "when": { "<form field>": "<value>" } matches the request.
 	// "{team}" and "{room}" in field values become this server's 127.0.0.1:port of that socket.
 	readonly JObject replies;
 	readonly Dictionary<string, int> httpCounts = new Dictionary<string, int>();
@@ -107,13 +108,15 @@ public class GameServer
 			string name = Enum.GetName(typeof(usercmd.MsgType), cmd) ?? cmd.ToString();
 			Record("http " + name + " " + fields.ToString(Formatting.None) + (cookie == null ? "" : " cookie=" + cookie));
 			var list = Replies("http", name);
+			var match = list.FirstOrDefault(r => r["when"] is JObject w && w.Properties().All(f => (string)fields[f.Name] == (string)f.Value));
+			list = list.Where(r => r["when"] == null).ToList();
 			int n;
 			lock (httpCounts)
 			{
 				httpCounts.TryGetValue(name, out n);
 				httpCounts[name] = n + 1;
 			}
-			byte[] body = list.Count == 0 ? Package(cmd, new byte[0]) : Encode(list[Math.Min(n, list.Count - 1)], typeof(usercmd.MsgType), cmd);
+			byte[] body = match != null ? Encode(match, typeof(usercmd.MsgType), cmd) : list.Count == 0 ? Package(cmd, new byte[0]) : Encode(list[Math.Min(n, list.Count - 1)], typeof(usercmd.MsgType), cmd);
 			res.AddHeader("Set-Cookie", (string)replies["cookie"] ?? "sid=1");
 			res.ContentLength64 = body.Length;
 			res.OutputStream.Write(body, 0, body.Length);

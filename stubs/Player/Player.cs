@@ -70,6 +70,9 @@ public class Player
 			case "scan":
 				SingletonBase<QRCodeScan>.Ins.Save("1|" + (words.Length > 1 ? words[1] : ""));
 				return "";
+			case "photo":
+				PhotoSelecManager.Instance.OnSelectPhoto(path);
+				return "";
 			case "shake":
 				Input.acceleration = new Vector3(3, 0, 0);
 				Tick(2);
