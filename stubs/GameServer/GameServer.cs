@@ -17,10 +17,12 @@ public class GameServer
 	//   "replies": [ { "cmd": "<cmd name, default: the request's>", "type": "<usercmd class, none: empty body>", "fields": { ... } } ] } } }.
 	// A socket request gets every reply listed; the n-th HTTP request of a cmd gets the n-th reply (the last one repeats),
 	// unless a reply's "when": { "<form field>": "<value>" } matches the request.
+	// A socket reply with "channel": "team"|"room" is pushed on that socket instead.
 	// "{team}" and "{room}" in field values become this server's 127.0.0.1:port of that socket.
 	readonly JObject replies;
 	readonly Dictionary<string, int> httpCounts = new Dictionary<string, int>();
 	readonly List<TcpClient> clients = new List<TcpClient>();
+	readonly Dictionary<string, Stream> last = new Dictionary<string, Stream>();
 	HttpListener http;
 	TcpListener team, room;
 
@@ -138,6 +140,8 @@ public class GameServer
 	void Serve(TcpClient client, string channel, Type cmds)
 	{
 		var stream = client.GetStream();
+		lock (last)
+			last[channel] = stream;
 		var head = new byte[4];
 		while (true)
 		{
@@ -152,11 +156,17 @@ public class GameServer
 				: body.Length == 0 ? "{}" : Convert.ToHexString(frame, 4, frame.Length - 4)));
 			foreach (var reply in Replies(channel, name))
 			{
-				byte[] package = Encode(reply, cmds, cmd);
+				// a reply with "channel" goes out as a push on the newest client of that socket
+				string to = (string)reply["channel"] ?? channel;
+				byte[] package = Encode(reply, to == "team" ? typeof(usercmd.TeamCmd) : to == "room" ? typeof(usercmd.MsgTypeCmd) : cmds, cmd);
 				var packet = new byte[4 + package.Length];
 				BinaryPrimitives.WriteInt32BigEndian(packet, package.Length);
 				package.CopyTo(packet, 4);
-				stream.Write(packet, 0, packet.Length);
+				Stream target;
+				lock (last)
+					target = last[to];
+				lock (target)
+					target.Write(packet, 0, packet.Length);
 			}
 		}
 	}

@@ -55,6 +55,7 @@ public class Player
 				return "";
 			case "drag":
 				Press(words[1], words[2]);
+				Tick(4);
 				Release(Find(words[1]));
 				return "";
 			case "toggle":

@@ -63,14 +63,11 @@ public class LoginTests
 		using (Session game = new Session(Replies))
 		{
 			game.Until(() => game.Received("team BReConnect"));
-			game.Player.Tick(10);
+			game.Until(() => game.Tree(Lobby).Contains("TxtHighScore \"2.3K\"") && game.Tree(Lobby).Contains("RankName \"青铜III\"") && game.Tree(Lobby + "/ButtonGroup/BtnHelp").Contains("RedPoint"));
 			string lobby = game.Tree(Lobby);
 			Assert.Contains("accountTxt \"guest7\"", lobby);
 			Assert.Contains("版本号:" + VersionManager.localVersion, lobby);
 			Assert.Matches("nameTxt <.+>", lobby);
-			Assert.Contains("TxtHighScore \"2.3K\"", lobby);
-			Assert.Contains("RankName \"青铜III\"", lobby);
-			Assert.Contains("RedPoint", game.Tree(Lobby + "/ButtonGroup/BtnHelp"));
 			Assert.True(game.Received("http DetailInfo {\"c\":\"5\""));
 		}
 	}

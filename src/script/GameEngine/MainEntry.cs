@@ -52,6 +52,11 @@ public class MainEntry : MonoBehaviour
 		LoginManager.Login(LoginManager.Account, LoginManager.Password);
 	}
 
+	void OnDestroy()
+	{
+		LoginManager.RemoveEventListener("loginSuccess", OnLoginSuccess);
+	}
+
 	private void OnLoginSuccess(BaseEvent evt)
 	{
 		ChatManager.Instance.SynOfflineMessage();
