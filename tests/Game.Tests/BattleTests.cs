@@ -6,7 +6,7 @@ public class BattleTests
 	const string Map = "UIRoot/UILayer/LoginPanel(Clone)/ModeUI/JungleView/";
 	const string Hud = "UIRoot/UILayer/BattleUI(Clone)";
 
-	static Session Lobby(string room = "", string push = "", string http = "")
+	internal static Session Lobby(string room = "", string push = "", string http = "")
 	{
 		JObject replies = JObject.Parse(LoginTests.Replies);
 		replies.Merge(JObject.Parse(@"{ 'http': { 'ReqIntoFRoom': { 'replies': [ { 'type': 'RetIntoFRoom', 'fields': { 'Addr': '{room}', 'Key': 'rk', 'Model': 5, 'SceneId': 1002 } } ] } " + http + @" },

@@ -174,9 +174,12 @@ public class ChatShareTests
 	[Fact]
 	public void J45_screenshot_share_captures_the_screen_and_shares_it()
 	{
-		using (Session game = Lobbied(""))
+		using (Session game = BattleTests.Lobby(push: ", { 'cmd': 'Death', 'type': 'MsgDeath', 'fields': { 'Id': 7, 'killId': 8, 'killName': 'bob', 'animalid': 1 } }"))
 		{
-			ModuleManager.Show(ModuleType.SHARESCREENSHOT_PANEL, null);
+			game.Player.Run("click " + Lobby + "/JungleView/TimeBtn");
+			game.Until(() => game.Shows("你被 "), 400);
+			game.Player.Tick(1);
+			game.Player.Run("click UIRoot/UILayer/BattleUI(Clone)/DeathUI/BtnShareImage");
 			game.Until(() => game.Shows("SharePanel"));
 			const string panel = "UIRoot/UILayer/ShareScreenshotPanel(Clone)/Content";
 			Assert.NotNull(game.Player.Find(panel + "/Screenshot").GetComponent<RawImage>().texture);

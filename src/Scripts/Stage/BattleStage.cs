@@ -499,6 +499,7 @@ public class BattleStage : BaseStage
         SocketManager.AddCmdListener<MessageNotifyRefreshTree>(MsgTypeCmd.NotifyRefreshTree, OnNotifyRefreshTree);
 
         SocketManager.AddCmdListener<MessageLiveGameOver>(MsgTypeCmd.LiveGameOver, OnSurvivalBattleOver);
+        SocketManager.AddCmdListener<MsgEndRoom>(MsgTypeCmd.EndRoom, OnEndRoom);
 
         SocketManager.AddCmdListener<RetErrorMsgCmd>(MsgTypeCmd.ErrorMsg, onErrorMsg);
 
@@ -528,6 +529,7 @@ public class BattleStage : BaseStage
         SocketManager.RemoveCmdListener(MsgTypeCmd.NotifyExpUpSelectAnimal, OnNotifySelectAnimal);
         SocketManager.RemoveCmdListener(MsgTypeCmd.NotifyRefreshTree, OnNotifyRefreshTree);
         SocketManager.RemoveCmdListener(MsgTypeCmd.LiveGameOver, OnSurvivalBattleOver);
+        SocketManager.RemoveCmdListener(MsgTypeCmd.EndRoom, OnEndRoom);
         SocketManager.RemoveCmdListener(MsgTypeCmd.ErrorMsg, onErrorMsg);
 
         TeamSocketManager.RemoveCmdListener(TeamCmd.TeamInvite, onShowInviteInTeamAlert);
@@ -1230,6 +1232,11 @@ public class BattleStage : BaseStage
         {
             SingletonBase<BattleModel>.Ins.TreeData = msg.datas;
         }
+    }
+
+    private void OnEndRoom(object obj)
+    {
+        _battleUI.ShowResultUI(obj as MsgEndRoom);
     }
 
     private void OnSurvivalBattleOver(object obj)

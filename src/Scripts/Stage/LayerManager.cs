@@ -38,5 +38,6 @@ public static class LayerManager
         Transform layer = actorLayer;
         for (int i = layer.childCount - 1; i >= 0; i--)
             Object.Destroy(layer.GetChild(i).gameObject);
+        ModuleManager.HideAll();
     }
 }

@@ -1190,5 +1190,6 @@ public class BattleUI : EventDispatcher, IBattleUI
         TimeManager.OnTimer -= OnTeamNoticeTimer;
         TimeManager.OnTimer -= OnAutoSelectSkillTimer;
         _joyStick.End();
+        GameObject.Destroy(_mainUI.gameObject);
     }
 }

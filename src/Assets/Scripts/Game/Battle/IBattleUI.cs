@@ -22,6 +22,7 @@ public interface IBattleUI
     void ShowPop(string txt);
     void ShowWarning(string txt);
     void ShowDeathUI(MsgDeath data);
+    void ShowResultUI(MsgEndRoom data);
     void RemoveTeamMember(ulong uid);
     void SwitchFeedBtn(bool value);
     void UpdateMyPosInRadar(Vector3 pos);

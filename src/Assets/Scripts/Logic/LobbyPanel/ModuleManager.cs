@@ -29,6 +29,15 @@ public static class ModuleManager
 			module.Hide();
 	}
 
+	public static void HideAll()
+	{
+		foreach (AppModule module in new List<AppModule>(_modules.Values))
+		{
+			if (module != null && !module.IsHide)
+				module.Hide();
+		}
+	}
+
 	public static bool IsShow(string type)
 	{
 		AppModule module;
