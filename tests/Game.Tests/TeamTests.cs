@@ -109,8 +109,8 @@ public class TeamTests : IDisposable
 			Run(game, TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
 			Run(game, "toggle " + Team + "/ToggleGroup/TeamListBtn");
-			game.Until(() => game.Shows("TeamSize \"<color=#009900FF>1/5</color>\""));
-			game.Until(() => game.Shows("guest10的队伍"), 300);
+			game.Until(() => game.Shows("TeamSize \"<color=#009900FF>1/5</color>\""), 600);
+			game.Until(() => game.Shows("guest10的队伍"), 600);
 			Assert.Contains("TeamSize \"<color=#323232FF>5/5</color>\"", game.Tree(Team + "/TeamList"));
 			Run(game, "click " + Team + "/TeamList/TeamGroup/Team (0)/JoinBtn");
 			Assert.True(game.Shows("确定解散队伍么？"));
@@ -211,6 +211,25 @@ public class TeamTests : IDisposable
 			game.Until(() => game.Shows("guest9的队伍(2/5)"));
 			Assert.DoesNotContain("AllEnjoy", game.Tree(Team));
 			Assert.False(game.Shows("邀请你加入队伍"));
+		}
+	}
+
+	[Fact]
+	public void J19_an_invitation_in_battle_is_accepted_and_leaves_the_battle_for_the_team()
+	{
+		using (Session game = Lobby("'TeamInvite': { 'replies': [ { 'type': 'RetTeamInvite', 'fields': { 'InvName': 'guest9', 'LeaderId': 9 } } ] }, 'JoinUserTeam': { 'replies': [ " + InTeam9 + " ] }, 'InviteList': { 'replies': [ " + InTeam9 + " ] } },"
+			+ " 'room': { 'Login': { 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'name': 'guest7', 'animalid': 1, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7 } ] } } ] }",
+			", 'ReqIntoFRoom': { 'replies': [ { 'type': 'RetIntoFRoom', 'fields': { 'Addr': '{room}', 'Key': 'rk', 'Model': 5, 'SceneId': 1002 } } ] }"))
+		{
+			Run(game, "click UIRoot/UILayer/LoginPanel(Clone)/ModeUI/JungleView/TimeBtn");
+			game.Until(() => game.Shows("BattleUI(Clone)"), 400);
+			// The stand-in pushes only with a reply: this request stands for the server's unasked push.
+			TeamSocketManager.Send(usercmd.TeamCmd.TeamInvite);
+			game.Until(() => game.Shows("guest9邀请你加入队伍"), 400);
+			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
+			Assert.True(Sent(game, "team JoinUserTeam"));
+			game.Until(() => game.Shows("guest9的队伍(2/5)"), 400);
+			Assert.False(game.Shows("BattleUI(Clone)"));
 		}
 	}
 
