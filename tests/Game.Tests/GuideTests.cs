@@ -3,12 +3,11 @@ using System.Linq;
 using System.Reflection;
 using Physics;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class GuideTests
 {
-	const string UI = "UIRoot/UILayer/BattleUI(Clone)/";
+	const string UI = "UIRoot/UILayer/BattleUI(Clone)/", Stick = UI + "Joystick";
 
 	static Vector3 Hero => GuideManager.player.pet.transform.localPosition;
 
@@ -18,38 +17,53 @@ public class GuideTests
 		typeof(GuideManager).GetField("_index", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 	}
 
-	// A finger on the joystick: down, dragged each frame towards the target, up when done
-	static void Steer(Session game, Func<Vector3> target, Func<bool> done, int frames = 900)
+	// A finger on the joystick pushed to its rim towards d, held until "release"
+	static void Hold(Session game, Vector3 d)
 	{
-		HRYJoyStick stick = game.Player.Find(UI + "Joystick").GetComponent<HRYJoyStick>();
-		stick.OnPointerDown(new PointerEventData { position = new Vector2(200, 200) });
-		for (int i = 0; i < frames && !done(); i++)
+		game.Player.Run("press " + Stick + " " + Math.Round(d.normalized.x * 50) + " " + Math.Round(d.normalized.y * 50));
+	}
+
+	// held for the frames it takes to cover the distance at 1.5/s
+	static void Walk(Session game, Vector3 d, float distance)
+	{
+		Hold(game, d);
+		game.Player.Run("tick " + Math.Max(1, Math.Round(distance / 0.05f)));
+		game.Player.Run("release " + Stick);
+	}
+
+	static void GoTo(Session game, Vector3 to)
+	{
+		Walk(game, to - Hero, Vector3.Distance(to, Hero));
+	}
+
+	// where the bush, pond or hole made from this model lies
+	static Vector3 Land(string model)
+	{
+		return LayerManager.actorLayer.Cast<Transform>().First(t => t.Cast<Transform>().Any(c => c.name == model)).localPosition;
+	}
+
+	// ramming the animal, aimed at it anew every 10 frames, until the tip shows
+	static void Ram(Session game, string tip, int frames)
+	{
+		for (int i = 0; i < frames && !game.Shows(tip); i += 10)
 		{
-			Vector3 d = (target() - Hero).normalized * 40;
-			stick.OnDrag(new PointerEventData { position = new Vector2(200 + d.x, 200 + d.y) });
-			game.Player.Tick(1);
+			Hold(game, GuideManager.enemy.pet.transform.localPosition - Hero);
+			game.Player.Run("tick 10");
 		}
-		stick.OnPointerUp(new PointerEventData());
-		Assert.True(done(), "stuck at " + GuideManager.Step);
+		game.Player.Run("release " + Stick);
 	}
 
-	static void Press(Session game, string button, bool down)
+	// Once round the bush or pond, 2 from its centre: its body stops the hero at 1.85 and the food lies at 1.7
+	static void Round(Session game, string model)
 	{
-		EventTriggerHandler h = game.Player.Find(UI + button).GetComponent<EventTriggerHandler>();
-		if (down) h.OnPointerDown(new PointerEventData()); else h.OnPointerUp(new PointerEventData());
-	}
-
-	static void Wait(Session game, GuideStep step, int frames)
-	{
-		for (int i = 0; i < frames && GuideManager.Step < step; i++) game.Player.Tick(1);
-		game.Player.Tick(1);
-		Assert.Equal(step, GuideManager.Step);
-	}
-
-	static Vector3 NearestFood()
-	{
-		return LayerManager.actorLayer.Cast<Transform>().Where(t => t.name == "food" && Vector3.Distance(t.localPosition, Hero) > 0.6f)
-			.OrderBy(t => Vector3.Distance(t.localPosition, Hero)).First().localPosition;
+		Vector3 c = Land(model);
+		float a = Mathf.Atan2(Hero.y - c.y, Hero.x - c.x);
+		GoTo(game, c + new Vector3(Mathf.Cos(a), Mathf.Sin(a)) * 2);
+		for (int i = 0; i < 12; i++)
+		{
+			float b = a + (i * 30 + 105) * Mathf.Deg2Rad;
+			Walk(game, new Vector3(Mathf.Cos(b), Mathf.Sin(b)), 1.035f);
+		}
 	}
 
 	[Fact]
@@ -57,48 +71,46 @@ public class GuideTests
 	{
 		using (Session game = new Session(LoginTests.Replies))
 		{
-			game.Until(() => game.Shows("guest7"));
+			MainEntry.Instance.IsGuide = true;
 			FreshTutorial();
-			StageManager.Show(EnumStageType.GUIDE);
 			game.Until(() => game.Shows("欢迎来到丛林世界"));
 			game.Until(() => game.Shows("触摸摇杆，控制移动方向"), 90);
-			Steer(game, () => Hero + new Vector3(0, 1), () => GuideManager.Step > GuideStep.MOVE, 20);
+			game.Player.Run("drag " + Stick + " 0 50");
 			Assert.True(game.Shows("真棒！吃红色圆形浆果可以进化哦!"));
-			Wait(game, GuideStep.RED_FOOD, 200);
-			Steer(game, NearestFood, () => GuideManager.Step > GuideStep.RED_FOOD);
-			Assert.True(game.Shows("按住加速键可以加速，但同时会消耗水"));
-			game.Player.Tick(1);
-			Press(game, "SpeedUpBtn", true);
-			Wait(game, GuideStep.EAT_WATER, 120);
-			Press(game, "SpeedUpBtn", false);
-			Assert.True(game.Shows("一不小心就干渴了，通过吃蓝色水滴来补水吧!"));
-			Steer(game, NearestFood, () => GuideManager.Step > GuideStep.EAT_WATER);
-			Wait(game, GuideStep.HIDE_IN_HOLE, 90);
-			Vector3 hole = LayerManager.actorLayer.GetChild(LayerManager.actorLayer.childCount - 1).localPosition;
-			Steer(game, () => hole, () => GuideManager.Step > GuideStep.HIDE_IN_HOLE);
-			Wait(game, GuideStep.ATTACK_ANIMAL, 300);
-			Func<Vector3> enemy = () => GuideManager.enemy.pet.transform.localPosition;
-			Steer(game, enemy, () => GuideManager.Step > GuideStep.ATTACK_ANIMAL);
-			Assert.True(game.Shows("吃掉动物也能获得经验，这下进化成小猪了！"));
-			Wait(game, GuideStep.BE_ATTACK_BY_MONKEY, 300);
-			Steer(game, enemy, () => GuideManager.Step > GuideStep.BE_ATTACK_BY_MONKEY);
-			Assert.True(game.Shows("尾巴是高等生物的弱点"));
-			float a = GuideManager.enemy.pet.NetAngle * Mathf.PI / 180;
-			Vector3 facing = new Vector3(Mathf.Cos(a), Mathf.Sin(a));
-			Vector3 side = enemy() + new Vector3(-facing.y, facing.x) * 1.2f, back = enemy() - facing * 1.2f;
-			Steer(game, () => side, () => Vector3.Distance(Hero, side) < 0.2f);
-			Steer(game, () => back, () => Vector3.Distance(Hero, back) < 0.2f);
-			Steer(game, enemy, () => GuideManager.Step > GuideStep.ATTACK_MONKEY);
-			Assert.True(game.Shows("现在升级成猴子啦！"));
-			Wait(game, GuideStep.USE_SKILL, 500);
-			Press(game, "SkillBtn", true);
-			Wait(game, GuideStep.END_HORSE, 200);
-			Assert.True(game.Shows("那只蠢蠢的斑马就滑倒了吧！"));
-			Wait(game, GuideStep.TO_CSJ_OVER, 300);
-			Assert.True(game.Shows("那我们选择刚刚使用过的丢香蕉皮技能吧~"));
+			game.Until(() => game.Shows("吃掉前方红色浆果，让兔子进化吧!"), 160);
+			Round(game, "52(Clone)");
+			game.Until(() => game.Shows("按住加速键可以加速，但同时会消耗水"), 150);
+			game.Player.Run("press " + UI + "SpeedUpBtn");
+			game.Until(() => game.Shows("一不小心就干渴了，通过吃蓝色水滴来补水吧!"), 60);
+			game.Player.Run("release " + UI + "SpeedUpBtn");
+			// the dash walks on after it ends: stop once it is over
+			game.Player.Run("tick 15");
+			game.Player.Run("drag " + Stick + " 0 0");
+			game.Player.Run("tick 15");
+			Round(game, "53(Clone)");
+			game.Until(() => game.Shows("前方有个地洞"), 70);
+			GoTo(game, Land("6(Clone)"));
+			game.Until(() => game.Shows("注意，有动物来了"), 260);
+			Ram(game, "吃掉动物也能获得经验，这下进化成小猪了！", 400);
+			game.Until(() => game.Shows("快跑，红色边框代表能攻击你的高等级动作"), 100);
+			game.Until(() => game.Shows("尾巴是高等生物的弱点"), 250);
+			// round the monkey to its tail and bite it from behind
+			float a = GuideManager.enemy.pet.NetAngle * Mathf.Deg2Rad;
+			Vector3 facing = new Vector3(Mathf.Cos(a), Mathf.Sin(a)), side = new Vector3(-facing.y, facing.x);
+			Walk(game, side, 1.2f);
+			Walk(game, Vector3.zero - facing, 2f);
+			Walk(game, Vector3.zero - side, 1.2f);
+			Walk(game, facing, 0.6f);
+			game.Until(() => game.Shows("现在升级成猴子啦！"), 250);
+			game.Until(() => game.Shows("点击特性技能，丢一支香蕉皮吧。"), 450);
+			game.Player.Run("tick 1");
+			game.Player.Run("click " + UI + "SkillBtn");
+			game.Until(() => game.Shows("那只蠢蠢的斑马就滑倒了吧！"), 150);
+			game.Until(() => game.Shows("那我们选择刚刚使用过的丢香蕉皮技能吧~"), 260);
+			game.Player.Run("tick 1");
 			game.Player.Run("click " + UI + "SkillBtn2/Select1");
 			Assert.True(game.Shows("现在你可以随意释放穿山甲的特性技能和辅助技能啦！"));
-			game.Until(() => game.Shows("RankName \"青铜III\""), 700);
+			game.Until(() => game.Shows("RankName \"青铜III\""), 620);
 			Assert.Equal(GuideStep.FINISH, GuideManager.Step);
 			Assert.False(game.Shows("BattleUI(Clone)"));
 			Assert.Equal(1, PlayerPrefs.GetInt(LoginPanel.ALREADY_PLAYED));
