@@ -17,6 +17,7 @@ public sealed class Session : IDisposable
 		LoginManager.Account = string.Empty;
 		LoginManager.Password = string.Empty;
 		Global.isFirstLogin = !returningPlayer;
+		UnityEngine.Random.InitState(12345);
 		LoginPanel.isShowTeamReAlertWhenLogin = true;
 		LoginPanel.isShowSurvivalReAlertWhenLogin = true;
 		Server = new GameServer(replies);

@@ -3,7 +3,9 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static readonly System.Random rng = new System.Random(12345);
+		static System.Random rng = new System.Random(12345);
+
+		public static void InitState(int seed) => rng = new System.Random(seed);
 
 		public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
 
