@@ -137,9 +137,13 @@ public class ChatShareTests
 			string panel = game.Tree(Share);
 			Assert.Contains("Today \"5\"", panel);
 			Assert.Contains("URL \"" + url + "\"", panel);
-			Sprite qr = game.Player.Find(Share + "/mainPanel/MoneyContent/QRCode").GetComponent<Image>().sprite;
 			string read = null;
-			ShareTool.Instance.ReadQRCode(qr.texture.GetPixels(), qr.texture.width, qr.texture.height, s => read = s);
+			game.Until(() =>
+			{
+				Sprite qr = game.Player.Find(Share + "/mainPanel/MoneyContent/QRCode").GetComponent<Image>().sprite;
+				ShareTool.Instance.ReadQRCode(qr.texture.GetPixels(), qr.texture.width, qr.texture.height, s => read = s);
+				return read != null;
+			});
 			Assert.Equal(url, read);
 			Assert.True(game.Received("http ShareData {\"c\":\"39\""));
 
