@@ -217,14 +217,13 @@ public class TeamTests : IDisposable
 	[Fact]
 	public void J19_an_invitation_in_battle_is_accepted_and_leaves_the_battle_for_the_team()
 	{
-		using (Session game = Lobby("'TeamInvite': { 'replies': [ { 'type': 'RetTeamInvite', 'fields': { 'InvName': 'guest9', 'LeaderId': 9 } } ] }, 'JoinUserTeam': { 'replies': [ " + InTeam9 + " ] }, 'InviteList': { 'replies': [ " + InTeam9 + " ] } },"
-			+ " 'room': { 'Login': { 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'name': 'guest7', 'animalid': 1, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7 } ] } } ] }",
+		using (Session game = Lobby("'JoinUserTeam': { 'replies': [ " + InTeam9 + " ] }, 'InviteList': { 'replies': [ " + InTeam9 + " ] } },"
+			+ " 'room': { 'HeartBeat': { 'replies': [ { 'channel': 'team', 'cmd': 'TeamInvite', 'type': 'RetTeamInvite', 'fields': { 'InvName': 'guest9', 'LeaderId': 9 } } ] },"
+			+ " 'Login': { 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'name': 'guest7', 'animalid': 1, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7 } ] } } ] }",
 			", 'ReqIntoFRoom': { 'replies': [ { 'type': 'RetIntoFRoom', 'fields': { 'Addr': '{room}', 'Key': 'rk', 'Model': 5, 'SceneId': 1002 } } ] }"))
 		{
 			Run(game, "click UIRoot/UILayer/LoginPanel(Clone)/ModeUI/JungleView/TimeBtn");
 			game.Until(() => game.Shows("BattleUI(Clone)"), 400);
-			// The stand-in pushes only with a reply: this request stands for the server's unasked push.
-			TeamSocketManager.Send(usercmd.TeamCmd.TeamInvite);
 			game.Until(() => game.Shows("guest9邀请你加入队伍"), 400);
 			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
 			Assert.True(Sent(game, "team JoinUserTeam"));
