@@ -37,10 +37,10 @@ public class BattleTests
 			game.Until(() => game.Received("room Login {\"name\""));
 			Assert.True(game.Received("http ReqIntoFRoom {\"c\":\"3\",\"ver\":\"1.0.0\",\"model\":\"5\",\"scene\":\"1002\",\"ticketnum\":\"0\""));
 			Assert.Contains("\"key\":\"rk\"", game.Server.Log.Find(l => l.StartsWith("room Login")));
+			game.Until(() => game.Shows("你是一只老鼠，多吃浆果快快长大吧"), 400);
 			game.Until(() => game.Tree().Contains("TxtMyRank \"2\""), 400);
 			string hud = game.Tree(Hud);
 			Assert.Contains("TxtName \"bob\"", hud);
-			Assert.Contains("你是一只老鼠，多吃浆果快快长大吧", hud);
 			Assert.Matches("TxtTime \"02:0[0-5]\"", hud);
 			Assert.Contains("TxtName \"guest7\"", game.Tree("UIRoot/ActorLayer"));
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 // Boots the game as the player does, against the server stand-in started in-process with the test's replies.
@@ -53,8 +54,12 @@ public sealed class Session : IDisposable
 		return Server.Log.ToArray().Any(l => l.StartsWith(line));
 	}
 
+	// The scene ends as a player leaves it: a stage still loading finishes, then goes with its listeners.
 	public void Dispose()
 	{
+		Player.Tick(2);
+		StageManager.CurrentStage?.Dispose();
+		typeof(StageManager).GetField("_currentStage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		PlayerLoop.Reset();
 		Server.Stop();
 		Environment.SetEnvironmentVariable("GAME_DATA_DIR", null);
