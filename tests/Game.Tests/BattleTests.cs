@@ -129,6 +129,20 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void J46_in_survival_an_animal_that_can_feed_sends_feed()
+	{
+		using (Session game = Lobby(", 'Feed': { 'request': 'MsgFeed', 'replies': [] }", ", { 'cmd': 'AsyncPlayerAnimal', 'type': 'MsgAsyncPlayerAnimal', 'fields': { 'id': 7, 'animalid': 1103 } }", Survival))
+		{
+			game.Player.Run("click " + Map + "TimeBtn");
+			game.Until(() => game.Shows("进化为老鹰"), 400);
+			game.Player.Run("press " + Hud + "/FeedBtn");
+			game.Player.Run("release " + Hud + "/FeedBtn");
+			game.Until(() => game.Received("room Feed {\"IsOn\":false}"));
+			Assert.True(game.Received("room Feed {\"IsOn\":true}"));
+		}
+	}
+
+	[Fact]
 	public void J47_entering_a_survival_map_asks_for_the_animal_to_start_with()
 	{
 		using (Session game = Lobby(", 'SelectAnimal': { 'request': 'MsgSelectAnimal', 'replies': [] }", "", Survival))
