@@ -42,14 +42,6 @@ public class FriendTests
 		return game;
 	}
 
-	static void Run(Session game, params string[] commands)
-	{
-		foreach (string command in commands)
-		{
-			game.Player.Run(command);
-			game.Player.Tick(3);
-		}
-	}
 
 	[Fact]
 	public void J37_relations_list_pages_unfollows_and_unblocks()
@@ -61,17 +53,17 @@ public class FriendTests
 			Assert.Contains("Label \"黑名单<size=24>(1)</size>\"", tree);
 			Assert.Contains("PageIndex \"1/2\"", tree);
 			Assert.Contains("PlayerName \"a12\"", game.Tree(Follows + "/List/Card1"));
-			Run(game, "click " + Follows + "/TurnPage/BtnRight");
+			game.Run("click " + Follows + "/TurnPage/BtnRight");
 			Assert.Contains("PageIndex \"2/2\"", game.Tree(Follows));
-			Run(game, "click " + Follows + "/TurnPage/BtnLeft", "click " + Follows + "/List/Card1/CancelFollow");
+			game.Run("click " + Follows + "/TurnPage/BtnLeft", "click " + Follows + "/List/Card1/CancelFollow");
 			game.Until(() => game.Shows("确定取消Ta的关注 ? "));
 			game.Player.Run("click UIRoot/UILayer/MessageBox(Clone)/Table/BtnOK");
 			game.Until(() => game.Shows("关注<size=24>(5)</size>"));
 			Assert.EndsWith("\"u\":\"12\"} cookie=sid=1", game.Server.Log.Find(l => l.StartsWith("http UnFollow")));
 			Assert.DoesNotContain("\"a12\"", game.Tree(Follows));
-			Run(game, "toggle " + Relation + "/Bg1/INDEX/Index1", "toggle " + Relation + "/Bg1/INDEX/Index4");
+			game.Run("toggle " + Relation + "/Bg1/INDEX/Index1", "toggle " + Relation + "/Bg1/INDEX/Index4");
 			game.Until(() => game.Shows("AddTime \"2小时前\""));
-			Run(game, "click " + Relation + "/Bg1/PAGE/Page4/List/Card1/BtnRemove");
+			game.Run("click " + Relation + "/Bg1/PAGE/Page4/List/Card1/BtnRemove");
 			game.Until(() => game.Shows("移除黑名单成功"));
 			Assert.Contains("\"toid\":\"31\",\"admin\":\"0\"", game.Server.Log.Find(l => l.StartsWith("http DelBanList")));
 			Assert.Contains("黑名单<size=24>(0)</size>", game.Tree(Relation));
@@ -98,7 +90,7 @@ public class FriendTests
 	{
 		using (Session game = FollowPage())
 		{
-			Run(game, "click " + Follows + "/List/Card2/Remark", "type " + Relation + "/DIALOGSETREMARK/InputBox 老王", "click " + Relation + "/DIALOGSETREMARK/SureBtn");
+			game.Run("click " + Follows + "/List/Card2/Remark", "type " + Relation + "/DIALOGSETREMARK/InputBox 老王", "click " + Relation + "/DIALOGSETREMARK/SureBtn");
 			game.Until(() => game.Received("http AddRemark"));
 			Assert.Contains("\"u\":\"13\",\"t\":\"老王\"", game.Server.Log.Find(l => l.StartsWith("http AddRemark")));
 			Assert.DoesNotContain("DIALOGSETREMARK", game.Tree(Relation));
@@ -112,7 +104,7 @@ public class FriendTests
 	{
 		using (Session game = FollowPage())
 		{
-			Run(game, "click " + Follows + "/List/Card2/Remark", "type " + Relation + "/DIALOGSETREMARK/InputBox " + remark, "click " + Relation + "/DIALOGSETREMARK/SureBtn");
+			game.Run("click " + Follows + "/List/Card2/Remark", "type " + Relation + "/DIALOGSETREMARK/InputBox " + remark, "click " + Relation + "/DIALOGSETREMARK/SureBtn");
 			Assert.Equal(told, game.Shows("备注名不能超过4个汉字或8个英文字符"));
 			Assert.Contains("DIALOGSETREMARK", game.Tree(Relation));
 			Assert.False(game.Received("http AddRemark"));
@@ -124,7 +116,7 @@ public class FriendTests
 		Session game = Lobbied(Stat + FollowList + http, account);
 		game.Player.Run("click " + Lobby + "/BtnRelation");
 		game.Until(() => game.Shows("\"a15\""));
-		Run(game, "click " + Relation + "/Bg1/BtnFindFriend");
+		game.Run("click " + Relation + "/Bg1/BtnFindFriend");
 		return game;
 	}
 
@@ -136,14 +128,14 @@ public class FriendTests
 			string page = game.Tree(Find + "/PAGE/Page1");
 			Assert.Contains("AcountID \"guest7\"", page);
 			Assert.NotNull(game.Player.Find(Find + "/PAGE/Page1/QRCode").GetComponent<Image>().sprite.texture);
-			Run(game, "type " + Find + "/PAGE/Page1/SearchBox guest9");
+			game.Run("type " + Find + "/PAGE/Page1/SearchBox guest9");
 			game.Until(() => game.Shows("AgeAndLocation \"18岁\""));
 			Assert.Contains("\"account\":\"guest9\"", game.Server.Log.Find(l => l.StartsWith("http SearchUser")));
-			Run(game, "click " + Find + "/LogPlayerInfo/Table/BtnFollow");
+			game.Run("click " + Find + "/LogPlayerInfo/Table/BtnFollow");
 			game.Until(() => game.Shows("Text \"已关注\""));
 			Assert.True(game.Shows("关注成功"));
 			Assert.Contains("\"u\":\"9\",\"a\":\"guest9\",\"ft\":\"0\"", game.Server.Log.Find(l => l.StartsWith("http AddFollow")));
-			Run(game, "click " + Find + "/LogPlayerInfo/BtnMask", "toggle " + Find + "/INDEX/Index1", "toggle " + Find + "/INDEX/Index2");
+			game.Run("click " + Find + "/LogPlayerInfo/BtnMask", "toggle " + Find + "/INDEX/Index1", "toggle " + Find + "/INDEX/Index2");
 			SingletonBase<GPSInfo>.Ins.Save(Gps);
 			game.Until(() => game.Shows("Distance \"120m\""));
 			Assert.Contains("\"Longitude\":\"31.23\",\"Latitude\":\"121.47\",\"City\":\"上海市\",\"CityCode\":\"021\",\"skip\":\"0\",\"limit\":\"10\"", game.Server.Log.Find(l => l.StartsWith("http GetUsersNearby")));
@@ -159,7 +151,7 @@ public class FriendTests
 	{
 		using (Session game = FindPage("'Ping': {}", account))
 		{
-			Run(game, "type " + Find + "/PAGE/Page1/SearchBox " + id);
+			game.Run("type " + Find + "/PAGE/Page1/SearchBox " + id);
 			game.Until(() => game.Shows(message));
 			Assert.Equal(message == "搜索的用户名不存在", game.Received("http SearchUser"));
 		}
@@ -170,10 +162,10 @@ public class FriendTests
 	{
 		using (Session game = FindPage("'GetUsersNearby': { 'replies': [ " + Near + ", { 'type': 'UsersNearby', 'fields': { } } ] }"))
 		{
-			Run(game, "toggle " + Find + "/INDEX/Index1", "toggle " + Find + "/INDEX/Index2");
+			game.Run("toggle " + Find + "/INDEX/Index1", "toggle " + Find + "/INDEX/Index2");
 			SingletonBase<GPSInfo>.Ins.Save(Gps);
 			game.Until(() => game.Shows("Distance \"120m\""));
-			Run(game, "click " + Find + "/PAGE/Page2/Scroll/View/Content/CardMore/Btn");
+			game.Run("click " + Find + "/PAGE/Page2/Scroll/View/Content/CardMore/Btn");
 			SingletonBase<GPSInfo>.Ins.Save(Gps);
 			game.Until(() => game.Shows("附近没有玩家"));
 			Assert.Contains("\"skip\":\"1\"", game.Server.Log.FindLast(l => l.StartsWith("http GetUsersNearby")));
@@ -187,15 +179,15 @@ public class FriendTests
 		using (Session game = FindPage(Followed + ",'RadarGetUser': { 'replies': [ " + Near + " ] }"))
 		{
 			SingletonBase<GPSInfo>.Ins.Save(Gps);
-			Run(game, "click " + Find + "/PAGE/Page1/BtnRadar");
+			game.Run("click " + Find + "/PAGE/Page1/BtnRadar");
 			Assert.Contains("\"x\":\"31.23\",\"y\":\"121.47\"", game.Server.Log.Find(l => l.StartsWith("http RadarOpen")));
 			game.Player.Tick(100);
 			Assert.False(game.Received("http RadarGetUser"));
 			game.Until(() => game.Shows("AcountID \"guest21\""));
-			Run(game, "click UIRoot/UILayer/FriendUIRadar(Clone)/Bg1/Bg2/HeadIcon/BtnFollow");
+			game.Run("click UIRoot/UILayer/FriendUIRadar(Clone)/Bg1/Bg2/HeadIcon/BtnFollow");
 			game.Until(() => game.Shows("Text \"已关注\""));
 			Assert.True(game.Shows("关注成功"));
-			Run(game, "click UIRoot/UILayer/FriendUIRadar(Clone)/Bg1/BtnClose");
+			game.Run("click UIRoot/UILayer/FriendUIRadar(Clone)/Bg1/BtnClose");
 			Assert.True(game.Received("http RadarClosed"));
 		}
 		SingletonBase<GPSInfo>.Ins.args = null;
@@ -209,7 +201,7 @@ public class FriendTests
 		using (Session game = FindPage(Followed + ",'ShakeGetUser': { 'replies': [ " + reply + " ] }"))
 		{
 			SingletonBase<GPSInfo>.Ins.Save(Gps);
-			Run(game, "click " + Find + "/PAGE/Page1/BtnYaoYiYao");
+			game.Run("click " + Find + "/PAGE/Page1/BtnYaoYiYao");
 			Assert.True(game.Received("http ShakeOpen"));
 			Input.acceleration = new Vector3(3, 0, 0);
 			game.Player.Tick(2);
@@ -225,15 +217,15 @@ public class FriendTests
 	{
 		using (Session game = FindPage(Followed + ",'ShakeGetUser': { 'replies': [ " + Near + " ] }"))
 		{
-			Run(game, "click " + Find + "/PAGE/Page1/BtnYaoYiYao");
+			game.Run("click " + Find + "/PAGE/Page1/BtnYaoYiYao");
 			Input.acceleration = new Vector3(3, 0, 0);
 			game.Player.Tick(2);
 			Input.acceleration = Vector3.zero;
 			game.Until(() => game.Shows("PlayerName \"guest21\""));
-			Run(game, "click UIRoot/UILayer/FriendUIYaoYiYao(Clone)/Bg1/Bg2/View/Card/BtnFollow");
+			game.Run("click UIRoot/UILayer/FriendUIYaoYiYao(Clone)/Bg1/Bg2/View/Card/BtnFollow");
 			game.Until(() => game.Shows("TxtFollow \"已关注\""));
 			Assert.Contains("\"u\":\"21\",\"a\":\"guest21\"", game.Server.Log.Find(l => l.StartsWith("http AddFollow")));
-			Run(game, "click UIRoot/UILayer/FriendUIYaoYiYao(Clone)/Bg1/BtnClose");
+			game.Run("click UIRoot/UILayer/FriendUIYaoYiYao(Clone)/Bg1/BtnClose");
 			Assert.True(game.Received("http ShakeUpdateTime"));
 		}
 	}
@@ -246,7 +238,7 @@ public class FriendTests
 			WebCamTexture.View = ShareTool.Instance.CreateQRCode("guest9").texture;
 			try
 			{
-				Run(game, "click " + Find + "/PAGE/Page1/BtnSaoYiSao");
+				game.Run("click " + Find + "/PAGE/Page1/BtnSaoYiSao");
 				Assert.NotNull(game.Player.Find("UIRoot/UILayer/FriendQRCode(Clone)/Button"));
 				game.Until(() => game.Shows("AgeAndLocation \"18岁\""));
 				Assert.Contains("\"account\":\"guest9\"", game.Server.Log.Find(l => l.StartsWith("http SearchUser")));
@@ -270,7 +262,7 @@ public class FriendTests
 			Assert.Contains("Num \"3\"", game.Tree(Lobby + "/BtnRelation"));
 			SingletonBase<GPSInfo>.Ins.Save(Gps);
 			Assert.True(game.Received("http UpdateLocation"));
-			Run(game, "click UIRoot/UILayer/FriendUIEntry(Clone)/Info/BtnCheck");
+			game.Run("click UIRoot/UILayer/FriendUIEntry(Clone)/Info/BtnCheck");
 			game.Until(() => game.Shows("\"old41\""));
 			Assert.Contains("Index2 [on]", game.Tree(Relation));
 			Assert.Contains("PlayerName \"new42\"", game.Tree(Relation + "/Bg1/PAGE/Page2/List/Card1"));

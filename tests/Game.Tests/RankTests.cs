@@ -13,41 +13,26 @@ public class RankTests
 	const string Score = "'ScoreNumRank': { 'replies': [ { 'type': 'RetScoreNumRankList', 'fields': { 'Players': [ { 'Id': 9, 'Account': '小狐', 'Score': 8000, 'Kind': 1001 } ], 'SelfInfo': { 'Id': 7, 'Rank': 120, 'Score': 10 } } } ] }";
 	const string Achieved = "'AchievementList': { 'replies': [ { 'type': 'RetAchievementList', 'fields': { 'achlist': [ 3, 0, 0, 0, 0, 0, 0, 0, 0, 0 ] } } ] }";
 
-	static Session Lobbied(string http, string team = "")
-	{
-		Session game = new Session(LoginTests.Replies.Replace("'http': {", "'http': {" + http + (http.Length > 0 ? "," : "")).Replace("'replies': [ {} ]", "'replies': [ {}" + team + " ]"));
-		game.Until(() => game.Received("team BReConnect"));
-		game.Player.Tick(5);
-		return game;
-	}
 
-	static void Run(Session game, params string[] commands)
-	{
-		foreach (string command in commands)
-		{
-			game.Player.Run(command);
-			game.Player.Tick(5);
-		}
-	}
 
 	[Fact]
 	public void J26_leaderboard_shows_the_season_rank_players_and_follows_from_a_card()
 	{
-		using (Session game = Lobbied(Level + ", 'AddFollow': { 'replies': [ { 'type': 'RetAddFollow', 'fields': { 'Uid': 8 } } ] }"))
+		using (Session game = Session.Lobby(Level + ", 'AddFollow': { 'replies': [ { 'type': 'RetAddFollow', 'fields': { 'Uid': 8 } } ] }"))
 		{
-			Run(game, "click " + Lobby + "/BtnRank");
+			game.Run("click " + Lobby + "/BtnRank");
 			game.Until(() => game.Shows("老虎王"));
 			string rank = game.Tree(Rank);
 			Assert.Contains("score_or_incFans \"当前赛季段位\"", rank);
 			Assert.Contains("RankName \"白银V\"", game.Tree(Card + "Rank"));
 			Assert.Contains("x 7", game.Tree(Card + "TotalRank"));
 			Assert.Contains("rankText \"榜外\"", game.Tree(Rank + "content/myCardWrapper"));
-			Run(game, "click " + Card + "followBtn");
+			game.Run("click " + Card + "followBtn");
 			game.Until(() => game.Shows("关注成功"));
 			Assert.Contains("已关注", game.Tree(Card + "followBtn"));
 			Assert.True(game.Received("http AddFollow {\"c\":\"" + (int)usercmd.MsgType.AddFollow));
 			Assert.Contains("\"u\":\"8\"", game.Server.Log.Find(l => l.StartsWith("http AddFollow")));
-			Run(game, "click " + Rank + "helpText");
+			game.Run("click " + Rank + "helpText");
 			Assert.Contains(RulesConfig.get("rule_of_rank"), game.Tree("UIRoot/UILayer/GlobalRankPanel(Clone)/rules"));
 		}
 	}
@@ -59,9 +44,9 @@ public class RankTests
 	[InlineData("fansCount", "2", "本周新增", "粉丝王")]
 	public void Leaderboard_tabs_ask_for_their_list_and_change_the_headers(string tab, string t, string header, string shows)
 	{
-		using (Session game = Lobbied(Level + ", " + Score + ", " + Fans))
+		using (Session game = Session.Lobby(Level + ", " + Score + ", " + Fans))
 		{
-			Run(game, "click " + Lobby + "/BtnRank", "toggle " + Rank + "pages/" + tab);
+			game.Run("click " + Lobby + "/BtnRank", "toggle " + Rank + "pages/" + tab);
 			game.Until(() => game.Shows(shows));
 			Assert.Contains("score_or_incFans \"" + header + "\"", game.Tree(Rank + "content/attributes"));
 			Assert.Contains("\"t\":\"" + t + "\"", game.Server.Log.FindLast(l => l.StartsWith("http ScoreNumRank") || l.StartsWith("http FansNumRank")));
@@ -77,11 +62,11 @@ public class RankTests
 	[InlineData("", "网络错误")]
 	public void A_refused_or_unanswered_follow_leaves_the_card_unfollowed(string follow, string message)
 	{
-		using (Session game = Lobbied(Level + follow))
+		using (Session game = Session.Lobby(Level + follow))
 		{
-			Run(game, "click " + Lobby + "/BtnRank");
+			game.Run("click " + Lobby + "/BtnRank");
 			game.Until(() => game.Shows("老虎王"));
-			Run(game, "click " + Card + "followBtn");
+			game.Run("click " + Card + "followBtn");
 			game.Until(() => game.Shows(message));
 			Assert.Contains("+关注", game.Tree(Card + "followBtn"));
 		}
@@ -90,7 +75,7 @@ public class RankTests
 	[Fact]
 	public void J28_the_season_check_shows_the_new_rank_its_stars_and_reward()
 	{
-		using (Session game = Lobbied("'CheckSeason': { 'replies': [ { 'type': 'RetCheckSeason', 'fields': { 'NewLevel': 6, 'NewScores': 2, 'Objs': [ { 'Id': 2001, 'Num': 100 } ] } } ] }"))
+		using (Session game = Session.Lobby("'CheckSeason': { 'replies': [ { 'type': 'RetCheckSeason', 'fields': { 'NewLevel': 6, 'NewScores': 2, 'Objs': [ { 'Id': 2001, 'Num': 100 } ] } } ] }"))
 		{
 			game.Until(() => game.Shows("白银V"));
 			string reward = game.Tree("UIRoot/UILayer/RankStarPanel(Clone)/RankReward");
@@ -106,11 +91,11 @@ public class RankTests
 	public void Rank_help_pages_to_the_next_rank_and_shows_its_rules(int level, int stars, string shows)
 	{
 		string me = "'SnsDetailInfo': { 'replies': [ { 'type': 'RetSnsDetailInfo', 'fields': { 'Id': 7, 'Account': 'guest7', 'Icon': 2, 'Age': 18, 'Level': " + level + ", 'Scores': " + stars + " } } ] }";
-		using (Session game = Lobbied(me))
+		using (Session game = Session.Lobby(me))
 		{
-			Run(game, "click " + Lobby + "/visitor");
+			game.Run("click " + Lobby + "/visitor");
 			game.Until(() => game.Shows("岁"));
-			Run(game, "click UIRoot/UILayer/ProfilePanel(Clone)/Home/Headicon/Duanwei/helpIcon", "click UIRoot/UILayer/RankShowPanel(Clone)/rightBtn", "click UIRoot/UILayer/RankShowPanel(Clone)/helpIcon");
+			game.Run("click UIRoot/UILayer/ProfilePanel(Clone)/Home/Headicon/Duanwei/helpIcon", "click UIRoot/UILayer/RankShowPanel(Clone)/rightBtn", "click UIRoot/UILayer/RankShowPanel(Clone)/helpIcon");
 			Assert.Contains(shows, game.Tree("UIRoot/UILayer/RankShowPanel(Clone)/PanelTitle") + game.Tree("UIRoot/UILayer/RankDescPanel(Clone)"));
 			if (level > 0)
 			{
@@ -123,7 +108,7 @@ public class RankTests
 	[Fact]
 	public void J29_the_maintenance_marquee_scrolls_the_pushed_text()
 	{
-		using (Session game = Lobbied("", ", { 'cmd': 'MaintainNotice', 'type': 'RetMaintainNotice', 'fields': { 'MsgType': 1, 'Text': '今晚十点停服维护' } }"))
+		using (Session game = Session.Lobby("", ", { 'cmd': 'MaintainNotice', 'type': 'RetMaintainNotice', 'fields': { 'MsgType': 1, 'Text': '今晚十点停服维护' } }"))
 		{
 			game.Until(() => game.Shows("今晚十点停服维护"));
 			Assert.Contains("ScrollDialog", game.Tree(Top + "/DialogUI"));
@@ -133,19 +118,19 @@ public class RankTests
 	[Fact]
 	public void J30_the_guide_shows_its_tabs_and_the_codex_and_claims_an_avatar()
 	{
-		using (Session game = Lobbied(Achieved + ", 'AddIcon': { 'replies': [ { 'type': 'RetAddIcon', 'fields': { 'icons': [ 2 ] } } ] }"))
+		using (Session game = Session.Lobby(Achieved + ", 'AddIcon': { 'replies': [ { 'type': 'RetAddIcon', 'fields': { 'icons': [ 2 ] } } ] }"))
 		{
-			Run(game, "click " + Lobby + "/ButtonGroup/BtnHelp");
+			game.Run("click " + Lobby + "/ButtonGroup/BtnHelp");
 			game.Until(() => game.Tree(Track).Contains("兔子,2"));
 			Assert.Contains("Tag6", game.Tree(Guide + "Index"));
 			Assert.True(game.Received("http GetIcons"));
-			Run(game, "click " + Track + "Bg/Land/Viewport/Content/兔子,2");
+			game.Run("click " + Track + "Bg/Land/Viewport/Content/兔子,2");
 			string info = game.Tree(Track + "AnimalInfo");
 			Assert.Contains("\"兔子\"", info);
 			Assert.Contains("陆地速度", info);
 			Assert.Contains("进化为兔子，可以吃掉老鼠了", info);
 			Assert.Contains("可领取", info);
-			Run(game, "click " + Track + "AnimalInfo/MainBg/Table/BtnGetHeadIcon");
+			game.Run("click " + Track + "AnimalInfo/MainBg/Table/BtnGetHeadIcon");
 			game.Until(() => game.Shows("获得 兔子 头像"));
 			Assert.True(game.Received("http AddIcon {\"c\":\"" + (int)usercmd.MsgType.AddIcon));
 			Assert.Contains("已领取", game.Tree(Track + "AnimalInfo"));
@@ -158,11 +143,11 @@ public class RankTests
 	[InlineData("Bg/Land/Viewport/Content/鳄鱼,4", "任意模式中达到该动物即可解锁")]
 	public void The_codex_tells_how_to_unlock_a_locked_map_or_animal(string part, string message)
 	{
-		using (Session game = Lobbied(Achieved))
+		using (Session game = Session.Lobby(Achieved))
 		{
-			Run(game, "click " + Lobby + "/ButtonGroup/BtnHelp");
+			game.Run("click " + Lobby + "/ButtonGroup/BtnHelp");
 			game.Until(() => game.Tree(Track).Contains("兔子,2"));
-			Run(game, "click " + Track + part);
+			game.Run("click " + Track + part);
 			game.Until(() => game.Shows(message));
 		}
 	}

@@ -26,6 +26,25 @@ public sealed class Session : IDisposable
 		Player = new Player(Server.HttpPort.ToString());
 	}
 
+	// Boots the game with LoginTests' replies plus these HTTP replies (and team-socket pushes after BReConnect's), then waits for the lobby.
+	public static Session Lobby(string http, string team = "")
+	{
+		Session game = new Session(LoginTests.Replies.Replace("'http': {", "'http': {" + http + (http.Length > 0 ? "," : "")).Replace("'replies': [ {} ]", "'replies': [ {}" + team + " ]"));
+		game.Until(() => game.Received("team BReConnect"));
+		game.Player.Tick(5);
+		return game;
+	}
+
+	// Each command as the player types it, with a few frames after it.
+	public void Run(params string[] commands)
+	{
+		foreach (string command in commands)
+		{
+			Player.Run(command);
+			Player.Tick(5);
+		}
+	}
+
 	public string Tree(string path = null)
 	{
 		return Player.Run(path == null ? "tree" : "tree " + path);

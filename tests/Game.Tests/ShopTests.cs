@@ -18,22 +18,7 @@ public class ShopTests
 		return "{ 'type': 'RetMsgEquList', 'fields': { 'Equlist': [ { 'Baseid': 1, 'Level': " + level + ", 'Process': 40, 'State': 1 }, { 'Baseid': 2, 'Level': 0, 'Process': 10 }, { 'Baseid': 3, 'Level': 1 } ], 'Reslist': [ { 'Baseid': 3001, 'Num': 25 } ] } }";
 	}
 
-	static Session Lobbied(string http)
-	{
-		Session game = new Session(LoginTests.Replies.Replace("'http': {", "'http': {" + http + ","));
-		game.Until(() => game.Received("team BReConnect"));
-		game.Player.Tick(5);
-		return game;
-	}
 
-	static void Run(Session game, params string[] commands)
-	{
-		foreach (string command in commands)
-		{
-			game.Player.Run(command);
-			game.Player.Tick(3);
-		}
-	}
 
 	static string Sent(Session game, string request)
 	{
@@ -42,8 +27,8 @@ public class ShopTests
 
 	static Session ShopOpen(string http = null)
 	{
-		Session game = Lobbied(http == null ? ShopList : ShopList + "," + http);
-		Run(game, "click " + Lobby + "/BtnShop");
+		Session game = Session.Lobby(http == null ? ShopList : ShopList + "," + http);
+		game.Run("click " + Lobby + "/BtnShop");
 		game.Until(() => game.Shows("num \"150\""));
 		return game;
 	}
@@ -62,16 +47,16 @@ public class ShopTests
 			Assert.Contains("mushroom \"100\"", game.Tree(Cells + "101001"));
 			Assert.Contains("inPoketText", game.Tree(Cells + "101002"));
 
-			Run(game, "click " + Cells + "101002", "click " + Item + "useBtn");
+			game.Run("click " + Cells + "101002", "click " + Item + "useBtn");
 			Assert.EndsWith("\"id\":\"101002\"}", Sent(game, "http UseSkin").Split(" cookie")[0]);
 			Assert.Contains("equipedText", game.Tree(Cells + "101002"));
-			Run(game, "click " + Cells + "101002", "click " + Item + "takeOffBtn");
+			game.Run("click " + Cells + "101002", "click " + Item + "takeOffBtn");
 			Assert.True(game.Received("http UnUseSkin"));
 			Assert.Contains("inPoketText", game.Tree(Cells + "101002"));
 
-			Run(game, "toggle " + Shop + "/tabs/道具", "click " + Cells + "195001", "type " + Item + "stateText/valenum/InputField 3");
+			game.Run("toggle " + Shop + "/tabs/道具", "click " + Cells + "195001", "type " + Item + "stateText/valenum/InputField 3");
 			Assert.Contains("num \"30\"", game.Tree(Item + "exchangeBtn"));
-			Run(game, "click " + Item + "exchangeBtn");
+			game.Run("click " + Item + "exchangeBtn");
 			Assert.Contains("\"id\":\"195001\",\"num\":\"3\"", Sent(game, "http BuySkin"));
 			game.Until(() => game.Shows("num \"120\""));
 		}
@@ -85,10 +70,10 @@ public class ShopTests
 	{
 		using (Session game = ShopOpen("'BuySkin': { 'replies': [ { 'type': 'RetBuySkin', 'fields': { 'itemid': " + item + ", 'ret': 2 } } ] }"))
 		{
-			Run(game, "toggle " + Shop + "/tabs/" + tab, "click " + Cells + item);
+			game.Run("toggle " + Shop + "/tabs/" + tab, "click " + Cells + item);
 			if (offer != null)
 			{
-				Run(game, "click " + Item + "buyBtn");
+				game.Run("click " + Item + "buyBtn");
 				game.Until(() => game.Shows(message));
 				Assert.Contains("ok \"" + offer + "\"", game.Tree(Shop + "/shopMessageUI"));
 			}
@@ -101,7 +86,7 @@ public class ShopTests
 	{
 		using (Session game = ShopOpen())
 		{
-			Run(game, "toggle " + Shop + "/tabs/道具", "click " + Cells + "195001", "type " + Item + "stateText/valenum/InputField 99");
+			game.Run("toggle " + Shop + "/tabs/道具", "click " + Cells + "195001", "type " + Item + "stateText/valenum/InputField 99");
 			string item = game.Tree(Item);
 			Assert.Contains("InputField <15>", item);
 			Assert.Contains("num \"150\"", item);
@@ -112,11 +97,11 @@ public class ShopTests
 	[Fact]
 	public void J25_vehicle_panel_shows_owned_vehicles_rides_and_upgrades()
 	{
-		using (Session game = Lobbied("'EquList': { 'replies': [ " + Equ(2) + ", " + Equ(3) + " ] }, " + @"
+		using (Session game = Session.Lobby("'EquList': { 'replies': [ " + Equ(2) + ", " + Equ(3) + " ] }, " + @"
     'EquOnOff': { 'replies': [ { 'type': 'RetMsgEquOnOff', 'fields': { 'Ret': 0 } } ] },
     'EquLevUp': { 'replies': [ { 'type': 'RetMsgEquLevUp', 'fields': { 'Ret': 0 } } ] }"))
 		{
-			Run(game, "click " + Lobby + "/ButtonGroup/BtnVehicle");
+			game.Run("click " + Lobby + "/ButtonGroup/BtnVehicle");
 			game.Until(() => game.Shows("铁质滑板车"));
 			string current = game.Tree(Vehicle + "Avatar2");
 			Assert.Contains("Detail \"滑板车\"", current);
@@ -126,15 +111,15 @@ public class ShopTests
 			Assert.Contains("mushroom \"50\"", game.Tree(Panel + "Vehicle"));
 			Assert.Contains("cherry \"200\"", game.Tree(Panel + "Vehicle"));
 
-			Run(game, "click " + Vehicle + "Avatar1/Detail/UseBtn");
+			game.Run("click " + Vehicle + "Avatar1/Detail/UseBtn");
 			game.Until(() => game.Shows("骑乘成功"));
 			Assert.Contains("\"id\":\"3\",\"flag\":\"0\"", Sent(game, "http EquOnOff"));
 			Assert.Contains("UseBtn \"解除\"", game.Tree(Vehicle + "Avatar1"));
 
-			Run(game, "click " + Vehicle + "Avatar2/MakerBtn");
+			game.Run("click " + Vehicle + "Avatar2/MakerBtn");
 			game.Until(() => game.Shows("木材"));
 			Assert.Contains("25/20", game.Tree(Maker + "Three"));
-			Run(game, "click " + Maker + "MakerBtn");
+			game.Run("click " + Maker + "MakerBtn");
 			Assert.Contains("\"id\":\"1\"", Sent(game, "http EquLevUp"));
 			game.Until(() => game.Shows("黄金滑板车"), 150);
 		}
@@ -150,14 +135,14 @@ public class ShopTests
 	public void Vehicle_ride_and_upgrade_results_show_their_messages(int level, string request, int ret, string message)
 	{
 		string reply = request == "EquOnOff" ? "RetMsgEquOnOff" : "RetMsgEquLevUp";
-		using (Session game = Lobbied("'EquList': { 'replies': [ " + Equ(level) + " ] }, '" + request + "': { 'replies': [ { 'type': '" + reply + "', 'fields': { 'Ret': " + ret + " } } ] }"))
+		using (Session game = Session.Lobby("'EquList': { 'replies': [ " + Equ(level) + " ] }, '" + request + "': { 'replies': [ { 'type': '" + reply + "', 'fields': { 'Ret': " + ret + " } } ] }"))
 		{
-			Run(game, "click " + Lobby + "/ButtonGroup/BtnVehicle");
+			game.Run("click " + Lobby + "/ButtonGroup/BtnVehicle");
 			game.Until(() => game.Shows("收集进度：40%"));
-			Run(game, "click " + Vehicle + (request == "EquOnOff" ? "Avatar2/Detail/UseBtn" : "Avatar2/MakerBtn"));
+			game.Run("click " + Vehicle + (request == "EquOnOff" ? "Avatar2/Detail/UseBtn" : "Avatar2/MakerBtn"));
 			if (request == "EquLevUp" && level < 3)
 			{
-				Run(game, "click " + Maker + "MakerBtn");
+				game.Run("click " + Maker + "MakerBtn");
 			}
 			game.Until(() => game.Shows(message));
 			Assert.Equal(level < 3, game.Received("http " + request));
@@ -169,10 +154,10 @@ public class ShopTests
 	[Fact]
 	public void J27_closing_the_notice_shows_the_weekly_award()
 	{
-		using (Session game = Lobbied(Award + ", { 'Rank': 0 } ] } } ] }"))
+		using (Session game = Session.Lobby(Award + ", { 'Rank': 0 } ] } } ] }"))
 		{
 			ModuleManager.Show(ModuleType.NOTICE_PANEL, "本周排行榜已结算");
-			Run(game, "click UIRoot/UILayer/NoticePanel(Clone)/CloseBtn");
+			game.Run("click UIRoot/UILayer/NoticePanel(Clone)/CloseBtn");
 			game.Until(() => game.Shows("结算排名：5"));
 			string award = game.Tree("UIRoot/UILayer/WeeklyAwardPanel(Clone)");
 			Assert.Contains("最高分数：8000", award);
@@ -186,10 +171,10 @@ public class ShopTests
 	[Fact]
 	public void Weekly_award_without_both_ranks_is_a_network_error()
 	{
-		using (Session game = Lobbied(Award + " ] } } ] }"))
+		using (Session game = Session.Lobby(Award + " ] } } ] }"))
 		{
 			ModuleManager.Show(ModuleType.NOTICE_PANEL, "本周排行榜已结算");
-			Run(game, "click UIRoot/UILayer/NoticePanel(Clone)/CloseBtn");
+			game.Run("click UIRoot/UILayer/NoticePanel(Clone)/CloseBtn");
 			game.Until(() => game.Shows("网络错误"));
 		}
 	}
