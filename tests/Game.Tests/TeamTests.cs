@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -35,19 +34,6 @@ public class TeamTests : IDisposable
 		SingletonBase<BattleModel>.Ins.mapID = 1001;
 	}
 
-	// Player's "type" splits its PATH at a space: until it reads a quoted one, a quoted path ("Player (0)") is typed into here as Player does.
-	static void Run(Session game, params string[] lines)
-	{
-		foreach (string line in lines)
-		{
-			string[] parts = line.Split('"');
-			if (parts.Length < 3)
-				game.Player.Run(line);
-			else
-				typeof(Player).GetMethod("Type", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { game.Player.Find(parts[1]), parts[2].Trim() });
-			game.Player.Tick(3);
-		}
-	}
 
 	static bool Sent(Session game, string line)
 	{
@@ -60,7 +46,7 @@ public class TeamTests : IDisposable
 	{
 		using (Session game = Lobby(Created + ", 'ChooseSyncTeam': { 'request': 'ReqChooseSyncTeam', 'replies': [] }, 'StartGame': { 'replies': [ { 'type': 'RetStartGame', 'fields': { 'Address': '{room}', 'Key': 'rk' } } ] } }, 'room': { 'Login': { 'request': 'MsgLogin', 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'name': 'guest7', 'animalid': 1, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7, 'x': 10, 'y': 10 } ] } } ] }"))
 		{
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
 			string team = game.Tree(Team);
 			Assert.Contains("TeamName2 \"小八\"", team);
@@ -69,7 +55,7 @@ public class TeamTests : IDisposable
 			Assert.Contains("【guest8】加入组队聊天", team);
 			Assert.True(game.Shows("guest8加入了队伍"));
 			Assert.True(Sent(game, "team ChooseSyncTeam {\"ChooseType\":true}"));
-			Run(game, "click " + Team + "/TeamSelf/StartMatchBtn");
+			game.Run("click " + Team + "/TeamSelf/StartMatchBtn");
 			Assert.True(Sent(game, "team StartGame"));
 			Assert.True(Sent(game, "room Login"));
 			Assert.Contains("\"key\":\"rk\"", game.Server.Log.Find(l => l.StartsWith("room Login")));
@@ -84,16 +70,16 @@ public class TeamTests : IDisposable
 	{
 		using (Session game = Lobby(Created + ", 'TeamKickUser': { 'request': 'ReqTeamKickUser', 'replies': [ { 'cmd': 'InviteList', 'type': 'RetTeamInviteList', 'fields': { 'Players': [ " + Me + ", 'IsLeader': true } ] } } ] }"))
 		{
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
-			Run(game, "click " + Team + "/BtnClose");
+			game.Run("click " + Team + "/BtnClose");
 			Assert.True(game.Shows("确定解散队伍么？"));
-			Run(game, "click " + Alert + "BtnCancel", "click " + Team + "/TeamSelf/TeamGroup/Player (1)/Other/FireBtn");
+			game.Run("click " + Alert + "BtnCancel", "click " + Team + "/TeamSelf/TeamGroup/Player (1)/Other/FireBtn");
 			Assert.True(game.Shows("是否确认将“guest8”移出队伍"));
-			Run(game, "click " + Alert + "BtnConfirm");
+			game.Run("click " + Alert + "BtnConfirm");
 			Assert.True(Sent(game, "team TeamKickUser {\"Id\":8}"));
 			game.Until(() => game.Shows("guest8离开了队伍"));
-			Run(game, "click " + Team + "/BtnClose");
+			game.Run("click " + Team + "/BtnClose");
 			Assert.True(Sent(game, "team DissTeam"));
 			Assert.False(game.Shows("TeamPanel(Clone)"));
 		}
@@ -106,24 +92,24 @@ public class TeamTests : IDisposable
 		using (Session game = Lobby(Created + ", 'WaitTeamList': { 'replies': [ " + Waiting + " ] } } ] }, 'RefreshWaitTeamList': { 'replies': [ " + Waiting
 			+ ", { 'TId': 10, 'Account': 'guest10', 'MemNum': 5, 'Icon': 5, 'Level': 1 } ] } } ] }, 'JoinUserTeam': { 'request': 'ReqJoinUserTeam', 'replies': [ " + InTeam9 + " ] }, 'InviteList': { 'replies': [ " + InTeam9 + " ] }"))
 		{
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
-			Run(game, "toggle " + Team + "/ToggleGroup/TeamListBtn");
+			game.Run("toggle " + Team + "/ToggleGroup/TeamListBtn");
 			game.Until(() => game.Shows("TeamSize \"<color=#009900FF>1/5</color>\""), 600);
 			game.Until(() => game.Shows("guest10的队伍"), 600);
 			Assert.Contains("TeamSize \"<color=#323232FF>5/5</color>\"", game.Tree(Team + "/TeamList"));
-			Run(game, "click " + Team + "/TeamList/TeamGroup/Team (0)/JoinBtn");
+			game.Run("click " + Team + "/TeamList/TeamGroup/Team (0)/JoinBtn");
 			Assert.True(game.Shows("确定解散队伍么？"));
-			Run(game, "click " + Alert + "BtnConfirm");
+			game.Run("click " + Alert + "BtnConfirm");
 			Assert.True(Sent(game, "team JoinUserTeam {\"LeaderId\":9}"));
 			game.Until(() => game.Shows("guest9的队伍(2/5)"));
 			Assert.True(game.Received("team LeaveTeam"));
 			Assert.DoesNotContain("FireBtn", game.Tree(Team + "/TeamSelf"));
-			Run(game, "click " + Team + "/TeamSelf/StartMatchBtn");
+			game.Run("click " + Team + "/TeamSelf/StartMatchBtn");
 			Assert.True(game.Shows("只有队长才能点开始游戏"));
-			Run(game, "click " + Team + "/BtnClose");
+			game.Run("click " + Team + "/BtnClose");
 			Assert.True(game.Shows("确定离开队伍么？"));
-			Run(game, "click " + Alert + "BtnConfirm");
+			game.Run("click " + Alert + "BtnConfirm");
 			Assert.Equal(2, game.Server.Log.FindAll(l => l.StartsWith("team LeaveTeam")).Count);
 			Assert.False(game.Received("team DissTeam"));
 		}
@@ -138,7 +124,7 @@ public class TeamTests : IDisposable
 			"{ 'type': 'RetBReConnect' }, { 'cmd': 'TeamInvite', 'type': 'RetTeamInvite', 'fields': { 'InvName': 'guest9', 'LeaderId': 9 } }"))
 		{
 			game.Until(() => game.Shows("guest9邀请你加入队伍"));
-			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
+			game.Run("click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
 			game.Until(() => game.Shows(shown));
 			game.Until(() => !game.Shows("TeamPanel(Clone)"));
 		}
@@ -152,9 +138,9 @@ public class TeamTests : IDisposable
 	{
 		using (Session game = Lobby(Created + ", 'ChangeName': { 'request': 'ReqChangeName', 'replies': [ { 'type': 'RetChangeName' } ] }"))
 		{
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
-			Run(game, "type \"" + Team + "/TeamSelf/TeamGroup/Player (0)/Self/NameInputField/InputField\" " + typed);
+			game.Run("type \"" + Team + "/TeamSelf/TeamGroup/Player (0)/Self/NameInputField/InputField\" " + typed);
 			game.Until(() => game.Shows(shown));
 			Assert.Equal(shown.StartsWith("nameTxt"), game.Received("team ChangeName {\"Name\":\"新名字\"}"));
 		}
@@ -165,14 +151,14 @@ public class TeamTests : IDisposable
 	{
 		using (Session game = Lobby(Created + ", 'FriendList': { 'replies': [ { 'type': 'RetOnlineFriendList', 'fields': { 'Players': [ { 'Id': 11, 'Account': 'friend11', 'State': 2, 'Icon': 1, 'Level': 2, 'Scores': 1 } ] } } ] }, 'TeamInvite': { 'request': 'ReqTeamInvite', 'replies': [] }"))
 		{
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
-			Run(game, "click " + Team + "/TeamSelf/InviteBtn");
+			game.Run("click " + Team + "/TeamSelf/InviteBtn");
 			game.Until(() => game.Shows("Name \"friend11\""));
 			Assert.Contains("游戏中", game.Tree(Invite));
-			Run(game, "click " + Invite + "/InviteBtn");
+			game.Run("click " + Invite + "/InviteBtn");
 			Assert.True(game.Shows("你还没有选择邀请任何人"));
-			Run(game, "click " + Invite + "/Scroll View/Viewport/Content/FriendItem/SelectBtn", "click " + Invite + "/InviteBtn");
+			game.Run("click " + Invite + "/Scroll View/Viewport/Content/FriendItem/SelectBtn", "click " + Invite + "/InviteBtn");
 			Assert.True(Sent(game, "team TeamInvite {\"InvType\":0,\"Ids\":[11]}"));
 			Assert.False(game.Shows("TeamInvitePanel(Clone)"));
 		}
@@ -184,16 +170,16 @@ public class TeamTests : IDisposable
 		using (Session game = Lobby(Created + ", 'FriendList': { 'replies': [ { 'type': 'RetOnlineFriendList' } ] }, 'TeamInvite': { 'request': 'ReqTeamInvite', 'replies': [] }",
 			", 'PreTeamMemList': { 'replies': [ { 'type': 'RetPreTeamMemList' } ] }, 'GetInviteNearby': { 'replies': [ { 'type': 'RetUsersInviteNearby', 'fields': { 'InvMems': [ { 'Id': 21, 'Account': 'near21', 'Icon': 1, 'Sex': 1, 'State': 3, 'Level': 1 } ] } } ] }"))
 		{
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));
-			Run(game, "click " + Team + "/TeamSelf/InviteBtn");
+			game.Run("click " + Team + "/TeamSelf/InviteBtn");
 			game.Until(() => game.Shows("当前您没有任何互相关注的好友在线"));
-			Run(game, "toggle " + Invite + "/ToggleGroup/Toggle2");
+			game.Run("toggle " + Invite + "/ToggleGroup/Toggle2");
 			game.Until(() => game.Shows("当前您没有任何近期好友在线"));
-			Run(game, "toggle " + Invite + "/ToggleGroup/Toggle3", "gps 1|0|121.47|31.23|x|y|上海市|021");
+			game.Run("toggle " + Invite + "/ToggleGroup/Toggle3", "gps 1|0|121.47|31.23|x|y|上海市|021");
 			game.Until(() => game.Shows("Name \"near21\""));
 			Assert.Contains("\"Longitude\":\"31.23\",\"Latitude\":\"121.47\",\"City\":\"上海市\",\"CityCode\":\"021\"", game.Server.Log.Find(l => l.StartsWith("http GetInviteNearby")));
-			Run(game, "toggle " + Invite + "/InviteSelectAllBtn", "click " + Invite + "/InviteBtn");
+			game.Run("toggle " + Invite + "/InviteSelectAllBtn", "click " + Invite + "/InviteBtn");
 			Assert.True(Sent(game, "team TeamInvite {\"InvType\":0,\"Ids\":[21]}"));
 		}
 	}
@@ -206,7 +192,7 @@ public class TeamTests : IDisposable
 		{
 			game.Until(() => game.Shows("guest9邀请你加入队伍"));
 			Assert.Contains("Text \"接受\"", game.Tree("UIRoot/TopUILayer"));
-			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
+			game.Run("click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
 			Assert.True(Sent(game, "team JoinUserTeam {\"LeaderId\":9}"));
 			game.Until(() => game.Shows("guest9的队伍(2/5)"));
 			Assert.DoesNotContain("AllEnjoy", game.Tree(Team));
@@ -222,10 +208,10 @@ public class TeamTests : IDisposable
 			+ " 'Login': { 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'name': 'guest7', 'animalid': 1, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7 } ] } } ] }",
 			", 'ReqIntoFRoom': { 'replies': [ { 'type': 'RetIntoFRoom', 'fields': { 'Addr': '{room}', 'Key': 'rk', 'Model': 5, 'SceneId': 1002 } } ] }"))
 		{
-			Run(game, "click UIRoot/UILayer/LoginPanel(Clone)/ModeUI/JungleView/TimeBtn");
+			game.Run("click UIRoot/UILayer/LoginPanel(Clone)/ModeUI/JungleView/TimeBtn");
 			game.Until(() => game.Shows("BattleUI(Clone)"), 400);
 			game.Until(() => game.Shows("guest9邀请你加入队伍"), 400);
-			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
+			game.Run("click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
 			Assert.True(Sent(game, "team JoinUserTeam"));
 			game.Until(() => game.Shows("guest9的队伍(2/5)"), 400);
 			Assert.False(game.Shows("BattleUI(Clone)"));
@@ -245,7 +231,7 @@ public class TeamTests : IDisposable
 			"{ 'type': 'RetBReConnect' }, { 'cmd': 'TeamInvite', 'type': 'RetTeamInvite', 'fields': { 'InvName': 'guest9', 'LeaderId': 9 } }"))
 		{
 			game.Until(() => game.Shows("guest9邀请你加入队伍"));
-			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
+			game.Run("click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
 			game.Until(() => game.Shows(shown));
 			Assert.False(game.Shows("TeamPanel(Clone)"));
 		}
@@ -260,9 +246,9 @@ public class TeamTests : IDisposable
 			game.Until(() => game.Shows("guest9邀请你加入队伍"));
 			game.Player.Tick(15 * 30);
 			Assert.False(game.Shows("guest9邀请你加入队伍"));
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest8邀请你加入队伍"));
-			Run(game, "click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
+			game.Run("click UIRoot/TopUILayer/TeamInviteAlertUI(Clone)(Clone)/Btns/BtnConfirm");
 			Assert.True(game.Shows("已在当前队伍中"));
 			Assert.False(game.Received("team JoinUserTeam"));
 		}
@@ -275,7 +261,7 @@ public class TeamTests : IDisposable
 		{
 			game.Until(() => game.Shows("TxtTitle \"团战重连\""));
 			Assert.True(game.Shows("您有一场团战尚未结束，是否重新进入？"));
-			Run(game, "click UIRoot/TopUILayer/AlertWithTitleAndContent(Clone)/Btns/BtnConfirm");
+			game.Run("click UIRoot/TopUILayer/AlertWithTitleAndContent(Clone)/Btns/BtnConfirm");
 			Assert.True(Sent(game, "team JoinTeam {\"RoomId\":55}"));
 		}
 	}
@@ -286,11 +272,11 @@ public class TeamTests : IDisposable
 		using (Session game = Lobby("'JoinTeam': { 'request': 'ReqJoinTeamGame', 'replies': [] }", "", "{ 'type': 'RetBReConnect', 'fields': { 'EndTime': 300, 'RoomId': 55 } }"))
 		{
 			game.Until(() => game.Shows("团战重连"));
-			Run(game, "click UIRoot/TopUILayer/AlertWithTitleAndContent(Clone)/Btns/BtnCancel", TeamBtn);
+			game.Run("click UIRoot/TopUILayer/AlertWithTitleAndContent(Clone)/Btns/BtnCancel", TeamBtn);
 			game.Until(() => game.Shows("(剩余0"));
 			Assert.False(game.Shows("TeamPanel(Clone)"));
 			LoginManager.achlistList.Clear();
-			Run(game, TeamBtn);
+			game.Run(TeamBtn);
 			Assert.True(game.Shows("天空主题中任意模式下达到海鸥即可解锁团战模式"));
 			Assert.Equal(2, game.Server.Log.FindAll(l => l.StartsWith("team BReConnect")).Count);
 		}
