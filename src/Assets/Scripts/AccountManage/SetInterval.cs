@@ -8,9 +8,15 @@ public static class SetInterval
 
 	public static void Start(Action callback, float interval, bool ignoreTimeScale = false)
 	{
+		Start(callback, interval, ignoreTimeScale, true);
+	}
+
+	// repeat false: the callback runs once (SetTimeout)
+	internal static void Start(Action callback, float interval, bool ignoreTimeScale, bool repeat)
+	{
 		if (_runner == null)
 			_runner = new GameObject("SetInterval").AddComponent<Runner>();
-		_runner.timers[callback] = new Timer { interval = interval, left = interval, ignoreTimeScale = ignoreTimeScale };
+		_runner.timers[callback] = new Timer { interval = interval, left = interval, ignoreTimeScale = ignoreTimeScale, repeat = repeat };
 	}
 
 	public static void Clear(Action callback)
@@ -24,6 +30,7 @@ public static class SetInterval
 		public float interval;
 		public float left;
 		public bool ignoreTimeScale;
+		public bool repeat;
 	}
 
 	private class Runner : MonoBehaviour
@@ -40,7 +47,10 @@ public static class SetInterval
 				timer.left -= timer.ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
 				if (timer.left > 0)
 					continue;
-				timer.left += timer.interval;
+				if (timer.repeat)
+					timer.left += timer.interval;
+				else
+					timers.Remove(callback);
 				callback();
 			}
 		}

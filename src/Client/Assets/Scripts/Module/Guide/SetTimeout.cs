@@ -1,47 +1,14 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
 public static class SetTimeout
 {
-    private static Runner _runner;
-
     public static void Start(Action callback, float delay, bool ignoreTimeScale = false)
     {
-        if (_runner == null)
-            _runner = new GameObject("SetTimeout").AddComponent<Runner>();
-        _runner.timers[callback] = new Timer { left = delay, ignoreTimeScale = ignoreTimeScale };
+        SetInterval.Start(callback, delay, ignoreTimeScale, false);
     }
 
     public static void Clear(Action callback)
     {
-        if (_runner != null)
-            _runner.timers.Remove(callback);
-    }
-
-    private class Timer
-    {
-        public float left;
-        public bool ignoreTimeScale;
-    }
-
-    private class Runner : MonoBehaviour
-    {
-        public Dictionary<Action, Timer> timers = new Dictionary<Action, Timer>();
-
-        private void Update()
-        {
-            foreach (Action callback in new List<Action>(timers.Keys))
-            {
-                Timer timer;
-                if (!timers.TryGetValue(callback, out timer))
-                    continue;
-                timer.left -= timer.ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-                if (timer.left > 0)
-                    continue;
-                timers.Remove(callback);
-                callback();
-            }
-        }
+        SetInterval.Clear(callback);
     }
 }
