@@ -136,7 +136,7 @@ public class FriendTests
 			Assert.True(game.Shows("关注成功"));
 			Assert.Contains("\"u\":\"9\",\"a\":\"guest9\",\"ft\":\"0\"", game.Server.Log.Find(l => l.StartsWith("http AddFollow")));
 			game.Run("click " + Find + "/LogPlayerInfo/BtnMask", "toggle " + Find + "/INDEX/Index1", "toggle " + Find + "/INDEX/Index2");
-			SingletonBase<GPSInfo>.Ins.Save(Gps);
+			game.Player.Run("gps " + Gps);
 			game.Until(() => game.Shows("Distance \"120m\""));
 			Assert.Contains("\"Longitude\":\"31.23\",\"Latitude\":\"121.47\",\"City\":\"上海市\",\"CityCode\":\"021\",\"skip\":\"0\",\"limit\":\"10\"", game.Server.Log.Find(l => l.StartsWith("http GetUsersNearby")));
 			Assert.Contains("guest21", game.Tree(Find + "/PAGE/Page2"));
@@ -163,13 +163,13 @@ public class FriendTests
 		using (Session game = FindPage("'GetUsersNearby': { 'replies': [ " + Near + ", { 'type': 'UsersNearby', 'fields': { } } ] }"))
 		{
 			game.Run("toggle " + Find + "/INDEX/Index1", "toggle " + Find + "/INDEX/Index2");
-			SingletonBase<GPSInfo>.Ins.Save(Gps);
+			game.Player.Run("gps " + Gps);
 			game.Until(() => game.Shows("Distance \"120m\""));
 			game.Run("click " + Find + "/PAGE/Page2/Scroll/View/Content/CardMore/Btn");
-			SingletonBase<GPSInfo>.Ins.Save(Gps);
+			game.Player.Run("gps " + Gps);
 			game.Until(() => game.Shows("附近没有玩家"));
 			Assert.Contains("\"skip\":\"1\"", game.Server.Log.FindLast(l => l.StartsWith("http GetUsersNearby")));
-			SingletonBase<GPSInfo>.Ins.Save("");
+			game.Player.Run("gps");
 			Assert.True(game.Shows("GPS数据异常: null 或 length = 0"));
 		}
 	}
@@ -178,7 +178,7 @@ public class FriendTests
 	{
 		using (Session game = FindPage(Followed + ",'RadarGetUser': { 'replies': [ " + Near + " ] }"))
 		{
-			SingletonBase<GPSInfo>.Ins.Save(Gps);
+			game.Player.Run("gps " + Gps);
 			game.Run("click " + Find + "/PAGE/Page1/BtnRadar");
 			Assert.Contains("\"x\":\"31.23\",\"y\":\"121.47\"", game.Server.Log.Find(l => l.StartsWith("http RadarOpen")));
 			game.Player.Tick(100);
@@ -200,12 +200,10 @@ public class FriendTests
 	{
 		using (Session game = FindPage(Followed + ",'ShakeGetUser': { 'replies': [ " + reply + " ] }"))
 		{
-			SingletonBase<GPSInfo>.Ins.Save(Gps);
+			game.Player.Run("gps " + Gps);
 			game.Run("click " + Find + "/PAGE/Page1/BtnYaoYiYao");
 			Assert.True(game.Received("http ShakeOpen"));
-			Input.acceleration = new Vector3(3, 0, 0);
-			game.Player.Tick(2);
-			Input.acceleration = Vector3.zero;
+			game.Player.Run("shake");
 			game.Until(() => game.Shows(shown));
 			Assert.True(game.Received("http ShakeGetUser"));
 		}
@@ -218,9 +216,7 @@ public class FriendTests
 		using (Session game = FindPage(Followed + ",'ShakeGetUser': { 'replies': [ " + Near + " ] }"))
 		{
 			game.Run("click " + Find + "/PAGE/Page1/BtnYaoYiYao");
-			Input.acceleration = new Vector3(3, 0, 0);
-			game.Player.Tick(2);
-			Input.acceleration = Vector3.zero;
+			game.Player.Run("shake");
 			game.Until(() => game.Shows("PlayerName \"guest21\""));
 			game.Run("click UIRoot/UILayer/FriendUIYaoYiYao(Clone)/Bg1/Bg2/View/Card/BtnFollow");
 			game.Until(() => game.Shows("TxtFollow \"已关注\""));
@@ -260,7 +256,7 @@ public class FriendTests
 		{
 			game.Until(() => game.Shows("Content \"3位新粉丝\""));
 			Assert.Contains("Num \"3\"", game.Tree(Lobby + "/BtnRelation"));
-			SingletonBase<GPSInfo>.Ins.Save(Gps);
+			game.Player.Run("gps " + Gps);
 			Assert.True(game.Received("http UpdateLocation"));
 			game.Run("click UIRoot/UILayer/FriendUIEntry(Clone)/Info/BtnCheck");
 			game.Until(() => game.Shows("\"old41\""));
