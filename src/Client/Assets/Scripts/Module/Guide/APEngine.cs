@@ -5,7 +5,7 @@ namespace Physics
 {
     public static class APEngine
     {
-        private static readonly List<CirclePhysBody> _bodies = new List<CirclePhysBody>();
+        private static List<CirclePhysBody> _bodies = new List<CirclePhysBody>();
 
         public static void AddBody(CirclePhysBody body)
         {
