@@ -75,6 +75,8 @@ public class AccountTests
 			Assert.Contains("\"p\":\"e10adc3949ba59abbe56e057f20f883e\"", game.Server.Log.FindLast(l => l.StartsWith("http Login")));
 			Assert.Contains("ChangePassWordBtn", game.Tree(Reset));
 			Assert.False(game.Shows("AccountLoginPanel(Clone)"));
+			game.Player.Tick(10);
+			Assert.Single(game.Server.Log.FindAll(l => l.StartsWith("http NotifyMoneyMessage")));
 		}
 	}
 
@@ -88,7 +90,7 @@ public class AccountTests
 				"type " + Find + "/AuthCodeObj/InputField 5555", "type " + Find + "/NewPassWordObj/InputField 777777",
 				"click " + Find + "/SubmitBtn");
 			Toast(game, "密码重置成功");
-			Assert.True(game.Received("http ReqAuthCode {\"c\":\"35\",\"sign\":\"8211d0e8a0531ab0b8c339ab97eac239\",\"tel\":\"13800138000\",\"d\":\"\",\"index\":\"0\"}"));
+			Assert.True(game.Received("http ReqAuthCode {\"c\":\"35\",\"sign\":\"8211d0e8a0531ab0b8c339ab97eac239\",\"tel\":\"13800138000\",\"d\":\"" + LoginManager.DeviceNo + "\",\"index\":\"0\"}"));
 			Assert.Contains("\"p\":\"777777\",\"tel\":\"13800138000\",\"code\":\"5555\"", game.Server.Log.Find(l => l.StartsWith("http ReqResetPassword")));
 			game.Until(() => game.Tree(Main).Contains("AccountTxt \"tom\""));
 			Assert.Contains("\"a\":\"tom\"", game.Server.Log.FindLast(l => l.StartsWith("http Login")));
@@ -146,9 +148,9 @@ public class AccountTests
 			game.Until(() => game.Tree(Phone).Contains("SourcePhoneNumText \"13900139000\""));
 			Do(game, "type " + Phone + "/Three/AuthCodeObj/InputField 2222", "click " + Phone + "/Three/SureBtn");
 			Toast(game, "绑定成功！");
-			Assert.True(game.Received("http ReqAuthCode {\"c\":\"35\",\"sign\":\"8211d0e8a0531ab0b8c339ab97eac239\",\"tel\":\"13800138000\",\"d\":\"\",\"index\":\"1\"}"));
+			Assert.True(game.Received("http ReqAuthCode {\"c\":\"35\",\"sign\":\"8211d0e8a0531ab0b8c339ab97eac239\",\"tel\":\"13800138000\",\"d\":\"" + LoginManager.DeviceNo + "\",\"index\":\"1\"}"));
 			Assert.Contains("\"tel\":\"13800138000\",\"code\":\"1111\"", game.Server.Log.Find(l => l.StartsWith("http ChangeBindTelSubmitCode")));
-			Assert.Contains("\"tel\":\"13900139000\",\"d\":\"\",\"index\":\"2\"", game.Server.Log.FindLast(l => l.StartsWith("http ReqAuthCode")));
+			Assert.Contains("\"tel\":\"13900139000\",\"d\":\"" + LoginManager.DeviceNo + "\",\"index\":\"2\"", game.Server.Log.FindLast(l => l.StartsWith("http ReqAuthCode")));
 			Assert.Contains("\"tel\":\"13900139000\",\"code\":\"2222\"", game.Server.Log.Find(l => l.StartsWith("http ChangeBindTelSubmitOk")));
 			Assert.Equal("13900139000", LoginManager.phoneNum.Value);
 			Assert.DoesNotContain("ChangePhoneNumPanel", game.Tree(Set));

@@ -12,7 +12,7 @@ public class BattleTests
 		replies.Merge(JObject.Parse(@"{ 'http': { 'ReqIntoFRoom': { 'replies': [ { 'type': 'RetIntoFRoom', 'fields': { 'Addr': '{room}', 'Key': 'rk', 'Model': 5, 'SceneId': 1002 } } ] } " + http + @" },
   'room': { 'Login': { 'request': 'MsgLogin', 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'name': 'guest7', 'animalid': 1, 'ballId': 70 }, { 'id': 8, 'name': 'bob', 'animalid': 2, 'ballId': 80 } ],
       'playerballs': [ { 'id': 70, 'own': 7, 'x': 10, 'y': 10 }, { 'id': 80, 'own': 8, 'x': 20, 'y': 20 } ], 'balls': [ { 'id': 500, 'type': 1, 'x': 5, 'y': 5 } ] } } ] },
-    'HeartBeat': { 'replies': [ {}, { 'cmd': 'Top', 'type': 'MsgTop', 'fields': { 'players': [ { 'id': 8, 'name': 'bob', 'Score': 1500 }, { 'id': 7, 'name': 'guest7', 'Score': 99 } ], 'EndTime': 125, 'Rank': 2 } } " + push + @" ] } " + room + " } }"));
+    'HeartBeat': { 'replies': [ {}, { 'cmd': 'Top', 'type': 'MsgTop', 'fields': { 'players': [ { 'id': 8, 'name': 'bob', 'curexp': 1500 }, { 'id': 7, 'name': 'guest7', 'curexp': 99 } ], 'KillNum': 99, 'EndTime': 125, 'Rank': 2 } } " + push + @" ] } " + room + " } }"));
 		Session game = new Session(replies.ToString());
 		game.Until(() => game.Received("team BReConnect"));
 		game.Player.Tick(5);
@@ -40,7 +40,8 @@ public class BattleTests
 			game.Until(() => game.Shows("你是一只老鼠，多吃浆果快快长大吧"), 400);
 			game.Until(() => game.Tree().Contains("TxtMyRank \"2\""), 400);
 			string hud = game.Tree(Hud);
-			Assert.Contains("TxtName \"bob\"", hud);
+			Assert.Contains("TxtName \"bob\"\n      TxtScore \"1.5K\"", hud);
+			Assert.DoesNotContain("FriendUIEntry", game.Tree("UIRoot/UILayer"));
 			Assert.Matches("TxtTime \"02:0[0-5]\"", hud);
 			Assert.Contains("TxtName \"guest7\"", game.Tree("UIRoot/ActorLayer"));
 		}

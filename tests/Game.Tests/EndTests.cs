@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class EndTests
@@ -11,7 +12,7 @@ public class EndTests
 
 	static Session Match(string push, string http = "", int leftMoney = 5)
 	{
-		Session game = BattleTests.Lobby(Close, ", " + push, http + ", 'NotifyMoneyMessage': { 'replies': [ { 'type': 'RetNotifyMoneyMessage', 'fields': { 'itemid': 2002, 'leftnum': " + leftMoney + " } } ] }");
+		Session game = BattleTests.Lobby(Close, ", " + push, http + ", 'NotifyMoneyMessage': { 'replies': [ { 'type': 'RetNotifyMoneyMessage', 'fields': { 'itemid': 2002, 'itemnum': 5, 'leftnum': " + leftMoney + " } } ] }");
 		game.Player.Run("click " + Map + "TimeBtn");
 		game.Until(() => game.Received("room Login"));
 		return game;
@@ -96,10 +97,16 @@ public class EndTests
 			const string box = "UIRoot/UILayer/RewardPanel(Clone)/Content";
 			game.Until(() => game.Tree(box).Contains("是否退出本局游戏并返回主界面？"));
 			Assert.Contains("TxtReward \"x5\"", game.Tree(box));
+			Assert.Contains("CancelBtn", game.Tree(box));
 			Assert.False(game.Received("room ActCloseSocket"));
 			game.Player.Run("click " + box + "/BtnContent/SureBtn");
 			Back(game);
+			game.Player.Tick(10);
 			Assert.DoesNotContain("是否退出本局游戏", game.Tree());
+			Assert.Single(game.Server.Log.FindAll(l => l.StartsWith("room ActCloseSocket")));
+			Assert.Equal(2, game.Server.Log.FindAll(l => l.StartsWith("http NotifyMoneyMessage")).Count);
+			game.Player.Run("click " + Map + "TimeBtn");
+			game.Until(() => game.Shows("你是一只老鼠，多吃浆果快快长大吧"), 400);
 		}
 	}
 
@@ -124,8 +131,9 @@ public class EndTests
 			Assert.Contains("\"u\":\"8\",\"a\":\"bob8\"", game.Server.Log.Find(l => l.StartsWith("http AddFollow")));
 			game.Player.Run("click " + panel + "/BtnContinue");
 			game.Until(() => game.Server.Log.FindAll(l => l.StartsWith("room Login")).Count == 2 && game.Tree().Contains("BattleUI(Clone)"));
-			game.Player.Tick(10);
 			Assert.Equal(2, game.Server.Log.FindAll(l => l.StartsWith("http ReqIntoFRoom")).Count);
+			game.Until(() => game.Tree().Contains("BattleResultPanel"), 400);
+			Assert.Equal(2, Regex.Matches(game.Tree(panel), "PlayerListItem").Count);
 		}
 	}
 

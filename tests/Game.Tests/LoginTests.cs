@@ -1,3 +1,4 @@
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -34,6 +35,12 @@ public class LoginTests
 			Assert.Contains("k7", game.Server.Log.Find(l => l.StartsWith("team Login")));
 			game.Until(() => game.Shows("guest7"));
 			Assert.Equal("guest7", PlayerPrefs.GetString(LoginManager.LOCAL_ACCOUNT));
+			// the device is the same on the next start with the same data folder
+			string device = (string)JObject.Parse(game.Server.Log.Find(l => l.StartsWith("http Login")).Substring(11))["dev"];
+			Assert.NotEmpty(device);
+			new Player(game.Server.HttpPort.ToString());
+			game.Until(() => game.Server.Log.FindAll(l => l.StartsWith("http Login")).Count == 2);
+			Assert.Equal(device, (string)JObject.Parse(game.Server.Log.FindLast(l => l.StartsWith("http Login")).Substring(11))["dev"]);
 		}
 	}
 

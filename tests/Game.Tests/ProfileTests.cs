@@ -167,6 +167,7 @@ public class ProfileTests
 			const string Big = P + "/Photo/bigPicInfo";
 			game.Player.Run("click " + P + "/photoTab");
 			game.Until(() => game.Shows("allNumTxt \"/2\""));
+			game.Until(() => game.Received("http /photo/u1.jpg"));
 			Assert.Contains("currentNumTxt \"1\"", game.Tree(Big));
 			Assert.Contains("look\n      Text \"9\"", game.Tree(Big));
 			game.Player.Run("click " + Big + "/NormalImg/zan");

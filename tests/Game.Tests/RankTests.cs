@@ -108,9 +108,10 @@ public class RankTests
 	[Fact]
 	public void J29_the_maintenance_marquee_scrolls_the_pushed_text()
 	{
-		using (Session game = Session.Lobby("", ", { 'cmd': 'MaintainNotice', 'type': 'RetMaintainNotice', 'fields': { 'MsgType': 1, 'Text': '今晚十点停服维护' } }"))
+		using (Session game = new Session(LoginTests.Replies.Replace("'team': {", "'team': { 'MaintainNotice': { 'replies': [ { 'type': 'RetMaintainNotice', 'fields': { 'MsgType': 1, 'Text': '今晚十点停服维护' } } ] },")))
 		{
 			game.Until(() => game.Shows("今晚十点停服维护"));
+			Assert.True(game.Received("team MaintainNotice"));
 			Assert.Contains("ScrollDialog", game.Tree(Top + "/DialogUI"));
 		}
 	}

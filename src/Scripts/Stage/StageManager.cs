@@ -27,6 +27,8 @@ public static class StageManager
         {
             _currentStage.RemoveEventListener(BaseEvent.COMPLETE, OnStageLoaded);
             _currentStage.Dispose();
+            // as a scene load does, the panels of the stage left go
+            ModuleManager.DestroyAll();
         }
         _isSwitching = true;
         _onShown = onShown;

@@ -28,5 +28,6 @@ public class Initiator : MonoBehaviour
 		PhotoServerAddress = settings.GetAttribute("PhotoServerAddress");
 		surveyUrl = settings.GetAttribute("surveyUrl");
 		isOpenMicrophone = settings.GetAttribute("isOpenMicrophone") == "true";
+		Global.IsDebug = settings.GetAttribute("isDebug") == "true";
 	}
 }

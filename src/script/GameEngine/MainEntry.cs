@@ -43,8 +43,8 @@ public class MainEntry : MonoBehaviour
 	private void OnConfigLoaded(BaseEvent evt)
 	{
 		ConfigManager.RemoveEventListener(BaseEvent.COMPLETE, OnConfigLoaded);
+		LoginManager.DeviceNo = SystemInfo.deviceUniqueIdentifier;
 		LoginManager.InitAccountCache();
-		DialogUI.Init();
 		TeamInviteAlert.Setup();
 		SingletonBase<MicPhoneManager>.Ins.Setup();
 		SingletonBase<GPSInfo>.Ins.Setup();
@@ -60,7 +60,12 @@ public class MainEntry : MonoBehaviour
 	private void OnLoginSuccess(BaseEvent evt)
 	{
 		ChatManager.Instance.SynOfflineMessage();
-		StageManager.Show(IsGuide ? EnumStageType.GUIDE : EnumStageType.UI);
+		// the first login starts the game; a later one (another account) is the lobby's own
+		if (StageManager.CurrentStage == null)
+		{
+			DialogUI.Init();
+			StageManager.Show(IsGuide ? EnumStageType.GUIDE : EnumStageType.UI);
+		}
 	}
 
 	void Update()

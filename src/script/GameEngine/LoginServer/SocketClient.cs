@@ -127,7 +127,8 @@ public class SocketClient : EventDispatcher
             Action action = null;
             lock (_received)
             {
-                if (_received.Count > 0)
+                // what arrives while a stage loads waits until it has loaded
+                if (_received.Count > 0 && !StageManager.IsSwitching)
                 {
                     action = _received.Dequeue();
                 }

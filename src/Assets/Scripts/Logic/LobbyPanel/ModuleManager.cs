@@ -38,6 +38,16 @@ public static class ModuleManager
 		}
 	}
 
+	public static void DestroyAll()
+	{
+		foreach (AppModule module in new List<AppModule>(_modules.Values))
+		{
+			if (module != null)
+				module.Destroy();
+		}
+		_modules.Clear();
+	}
+
 	public static bool IsShow(string type)
 	{
 		AppModule module;
