@@ -44,9 +44,10 @@ namespace UnityEngine
 			PlayerLoop.SyncTree(this);
 		}
 
-		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+		// a component that the code adds was not in the prefab: the Inspector set none of its references
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T), false);
 
-		internal Component AddComponent(Type type)
+		internal Component AddComponent(Type type, bool inPrefab = true)
 		{
 			if (typeof(Transform).IsAssignableFrom(type))
 				return t;
@@ -56,7 +57,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour b)
 			{
 				if (Lenient)
-					Resources.Fill(b);
+					Resources.Fill(b, inPrefab);
 				PlayerLoop.Sync(b);
 			}
 			return c;

@@ -110,8 +110,8 @@ namespace UnityEngine
 		}
 
 		// On a prefab object, the fields that the Inspector would fill: a Component or GameObject field left null gets
-		// a child named after it (and the component on it); strings, arrays and lists get empty values.
-		internal static void Fill(MonoBehaviour b)
+		// a child named after it (and the component on it) when the component is in the prefab; strings, arrays and lists get empty values.
+		internal static void Fill(MonoBehaviour b, bool inPrefab)
 		{
 			if (depth > 3)
 				return;
@@ -131,7 +131,7 @@ namespace UnityEngine
 							v = Array.CreateInstance(ft.GetElementType(), 0);
 						else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 							v = Activator.CreateInstance(ft);
-						else if ((ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) && !f.IsDefined(typeof(HideInInspector)))
+						else if (inPrefab && (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) && !f.IsDefined(typeof(HideInInspector)))
 						{
 							var child = b.transform.Find(f.Name, true).gameObject;
 							v = ft == typeof(GameObject) ? child : child.Get(ft, true);

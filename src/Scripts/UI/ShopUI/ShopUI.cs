@@ -40,7 +40,7 @@ public class ShopUI : AppModule
                 GameObject go = Instantiate(itemModel);
                 go.name = def.itemid.ToString();
                 go.transform.SetParent(content, false);
-                ShopItemObject cell = go.AddComponent<ShopItemObject>().bind(def);
+                ShopItemObject cell = go.GetComponent<ShopItemObject>().bind(def);
                 cell.img.sprite = ResourceManager.GetSpriteFromAtlas(AtlasType.ITEM, AssetPathUtil.GetUI("ShopItem/" + def.itemid));
                 _cells.Add((uint)def.itemid, cell);
             }
