@@ -137,6 +137,22 @@ public class RankTests
 		}
 	}
 
+	[Fact]
+	public void J30_the_guide_tabs_switch_as_one_and_its_close_button_uncovers_the_lobby()
+	{
+		using (Session game = Session.Lobby(Achieved))
+		{
+			game.Run("click " + Lobby + "/ButtonGroup/BtnHelp");
+			game.Until(() => game.Tree(Track).Contains("兔子,2"));
+			Assert.DoesNotContain("GROUP", game.Tree(Guide));
+			game.Run("click " + Guide + "Index/Tag2");
+			Assert.Matches(@"^Index\s+Tag1 \[off\]\s+Tag2 \[on\]\s+Tag3 \[off\]\s+Tag4 \[off\]\s+Tag5 \[off\]\s+Tag6 \[off\]\s*$", game.Tree(Guide + "Index"));
+			Assert.Matches(@"^UIHelperTab\s+UIHelperTab1\(Clone\)", game.Tree(Guide + "UIHelperTab"));
+			game.Run("click " + Guide + "CloseBtn");
+			Assert.False(game.Shows("GameGuidePanel(Clone)"));
+		}
+	}
+
 	[Theory]
 	[InlineData("Index/Tag2", "丛林地图中任意模式达到鳄鱼及以上解锁海洋地图")]
 	[InlineData("Index/Tag3", "海洋地图中任意模式达到魔鬼鱼及以上解锁天空地图")]
