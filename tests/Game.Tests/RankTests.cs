@@ -57,6 +57,20 @@ public class RankTests
 		}
 	}
 
+	[Fact]
+	public void J26_the_leaderboard_tabs_switch_as_one_and_back_to_the_season_rank_asks_again()
+	{
+		using (Session game = Session.Lobby(Level + ", " + Score))
+		{
+			game.Run("click " + Lobby + "/BtnRank", "toggle " + Rank + "pages/endlessMode");
+			game.Until(() => game.Shows("小狐"));
+			int asked = game.Server.Log.FindAll(l => l.StartsWith("http GLevelRank")).Count;
+			game.Run("click " + Rank + "pages/gameRankMode");
+			Assert.Matches(@"^pages\s+endlessMode \[off\]\s+timedMode \[off\]\s+advancedMode \[off\]\s+fansCount \[off\]\s+gameRankMode \[on\]\s*$", game.Tree(Rank + "pages"));
+			game.Until(() => game.Server.Log.FindAll(l => l.StartsWith("http GLevelRank")).Count > asked);
+		}
+	}
+
 	[Theory]
 	[InlineData(", 'AddFollow': { 'replies': [ { 'type': 'RetAddFollow', 'fields': { 'Ret': 69 } } ] }", "对方今日受关注数已达上限")]
 	[InlineData("", "网络错误")]

@@ -125,6 +125,19 @@ public class ShopTests
 		}
 	}
 
+	[Fact]
+	public void J25_the_dots_under_the_vehicles_follow_a_drag_one_at_a_time()
+	{
+		using (Session game = Session.Lobby("'EquList': { 'replies': [ " + Equ(2) + " ] }"))
+		{
+			game.Run("click " + Lobby + "/ButtonGroup/BtnVehicle");
+			game.Until(() => game.Shows("铁质滑板车"));
+			game.Run("drag " + Panel + "Vehicle -300 0");
+			game.Player.Tick(30);
+			Assert.Matches(@"^DotGroup\s+Dot1 \[off\]\s+Dot1\(Clone\) \[on\]\s+Dot1\(Clone\) \[off\]\s*$", game.Tree(Panel + "Vehicle/DotGroup"));
+		}
+	}
+
 	[Theory]
 	[InlineData(2, "EquOnOff", 3, "还没有拥有该载具")]
 	[InlineData(2, "EquOnOff", 4, "已经骑乘该载具")]

@@ -185,6 +185,21 @@ public class TeamTests : IDisposable
 	}
 
 	[Fact]
+	public void J18_the_invite_tabs_switch_as_one_and_each_touch_asks_for_its_list()
+	{
+		using (Session game = Lobby(Created + ", 'FriendList': { 'replies': [ { 'type': 'RetOnlineFriendList' } ] }", ", 'PreTeamMemList': { 'replies': [ { 'type': 'RetPreTeamMemList' } ] }"))
+		{
+			game.Run(TeamBtn);
+			game.Until(() => game.Shows("guest7的队伍(2/5)"));
+			game.Run("click " + Team + "/TeamSelf/InviteBtn", "toggle " + Invite + "/ToggleGroup/Toggle2");
+			Assert.True(Sent(game, "http PreTeamMemList"));
+			game.Run("toggle " + Invite + "/ToggleGroup/Toggle1");
+			Assert.Matches(@"^ToggleGroup\s+Toggle1 \[on\]\s+Toggle2 \[off\]\s+Toggle3 \[off\]\s*$", game.Tree(Invite + "/ToggleGroup"));
+			game.Until(() => game.Server.Log.FindAll(l => l.StartsWith("team FriendList")).Count == 2);
+		}
+	}
+
+	[Fact]
 	public void J19_an_invitation_pushed_to_the_lobby_is_accepted_and_opens_the_team()
 	{
 		using (Session game = Lobby("'JoinUserTeam': { 'request': 'ReqJoinUserTeam', 'replies': [ " + InTeam9 + " ] }, 'InviteList': { 'replies': [ " + InTeam9 + " ] }", "",
