@@ -92,6 +92,27 @@ public class ChatShareTests
 		}
 	}
 
+	[Fact]
+	public void J36_the_private_chat_lists_each_friend_by_name()
+	{
+		string friends = "'RelationStat': { 'replies': [ { 'type': 'RetRelationStat', 'fields': { 'FollowNum': 2 } } ] },"
+			+ "'FollowList': { 'replies': [ { 'type': 'RetFollowList', 'fields': { 'Players': [ { 'Id': 20, 'Account': 'guest20', 'RelType': 4 }, { 'Id': 21, 'Account': 'guest21', 'Icon': 3, 'RelType': 4 } ] } } ] },";
+		using (Session game = Lobbied(friends))
+		{
+			const string Cards = "UIRoot/UILayer/FriendUIRelation(Clone)/Bg1/PAGE/Page1/List/";
+			game.Player.Run("click " + Lobby + "/BtnRelation");
+			game.Until(() => game.Shows("guest21"));
+			game.Player.Run("click " + Cards + "Card1/Chat");
+			game.Player.Tick(5);
+			game.Player.Run("click " + Chat + "/CloseBtn");
+			game.Player.Run("click " + Cards + "Card2/Chat");
+			game.Player.Tick(5);
+			string list = game.Tree(Chat + "/PrivateChatView/FriendToggleList");
+			Assert.Contains("NameText \"guest20\"", list);
+			Assert.Contains("NameText \"guest21\"", list);
+		}
+	}
+
 	[Theory]
 	[InlineData("", 3, false, "请输入聊天内容")]
 	[InlineData("你这个傻瓜", 3, false, "team 60 {\"Text\":\"你这个*\"")]
@@ -136,6 +157,7 @@ public class ChatShareTests
 			string url = ShareTool.Instance.PersonalShareUrl;
 			string panel = game.Tree(Share);
 			Assert.Contains("Today \"5\"", panel);
+			Assert.Contains("BtnGetMoney [on]", panel);
 			Assert.Contains("URL \"" + url + "\"", panel);
 			string read = null;
 			game.Until(() =>
@@ -165,7 +187,6 @@ public class ChatShareTests
 		{
 			game.Player.Run("click " + Lobby + "/ButtonGroup/BtnShare");
 			game.Player.Tick(2);
-			game.Player.Run("toggle " + Share + "/mainPanel/Btns/BtnGetMoney");
 			game.Player.Run("toggle " + Share + "/mainPanel/Btns/BtnGetMoney");
 			game.Player.Run("click " + Share + "/mainPanel/WechatContent/RewardBtn");
 			game.Player.Run("type " + Share + "/WechatRewartPanel/InputField " + code);

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Resources: text assets and prefab files from Resources/ in the build output, blank placeholders for missing art.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -41,7 +42,8 @@ namespace UnityEngine
 		}
 
 		// A prefab file: lines naming the scripts on the root ("ShopUI" or "ShopUI, Other"), and lines "Child/Path: TypeA, TypeB"
-		// putting components on a child ("-Child/Path: ..." makes that child inactive). Blank lines and lines starting with # are skipped.
+		// putting components on a child ("-Child/Path: ..." makes that child inactive; "TypeA isOn=true" sets a property of TypeA).
+		// Blank lines and lines starting with # are skipped.
 		static GameObject Prefab(string path, string[] lines)
 		{
 			var root = new GameObject(Path.GetFileName(path), true, true);
@@ -67,17 +69,24 @@ namespace UnityEngine
 			return root;
 		}
 
+		// "TypeA, TypeB prop=value ...": each type, and the values that the Inspector gave its properties
 		static void Add(GameObject g, string names, string path)
 		{
-			foreach (var n in names.Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
-				if (TypeOf(n) is Type t && !t.IsAbstract)
+			foreach (var words in names.Split(',').Select(n => n.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(w => w.Length > 0))
+				if (TypeOf(words[0]) is Type t && !t.IsAbstract)
 				{
+					var c = g.Get(t, true);
 					// a sprite renderer's art is missing: a blank sprite stands in for it
-					if (g.Get(t, true) is SpriteRenderer renderer)
+					if (c is SpriteRenderer renderer)
 						renderer.sprite = Load<Sprite>(path);
+					foreach (var v in words.Skip(1).Select(w => w.Split('=')))
+					{
+						var p = t.GetProperty(v[0]);
+						p.SetValue(c, Convert.ChangeType(v[1], p.PropertyType, CultureInfo.InvariantCulture));
+					}
 				}
 				else
-					Debug.LogError("Prefab " + path + ": no component type '" + n + "'");
+					Debug.LogError("Prefab " + path + ": no component type '" + words[0] + "'");
 		}
 
 		static Type TypeOf(string name)
