@@ -62,14 +62,16 @@ public class BattleTests
 	[Fact]
 	public void J48_a_level_up_offers_a_support_skill_to_pick_first()
 	{
-		using (Session game = Battle(", 'SkillSelectAnimal': { 'request': 'MessageSelectSkillAnimal', 'replies': [] }", ", { 'cmd': 'NotifySkillAnimal', 'type': 'MessageNotifyExpUpSkillAnimal', 'fields': { 'animalids': [ 2, 3 ] } }"))
+		using (Session game = Battle(", 'SkillSelectAnimal': { 'request': 'MessageSelectSkillAnimal', 'replies': [ { 'cmd': 'RetSkillSelectAnimal', 'type': 'MessageRetSkillSelectAnimal', 'fields': { 'animalid': 3 } } ] }",
+			", { 'cmd': 'NotifySkillAnimal', 'type': 'MessageNotifyExpUpSkillAnimal', 'fields': { 'animalids': [ 3, 4 ] } }"))
 		{
 			game.Until(() => game.Tree().Contains("Select1"));
 			game.Player.Run("click " + Hud + "/SkillBtn2");
 			game.Until(() => game.Shows("请选择额外技能"));
 			Assert.False(game.Received("room CastSkill"));
 			game.Player.Run("click " + Hud + "/SkillBtn2/Select1");
-			game.Until(() => game.Received("room SkillSelectAnimal {\"animalid\":2}"));
+			game.Until(() => game.Received("room SkillSelectAnimal {\"animalid\":3}"));
+			game.Until(() => game.Tree(Hud + "/SkillBtn2").Contains("UI017(Clone)"));
 		}
 	}
 

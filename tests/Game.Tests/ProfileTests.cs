@@ -84,6 +84,16 @@ public class ProfileTests
 	}
 
 	[Fact]
+	public void J33_a_players_profile_shows_his_head_icon_0()
+	{
+		using (Session game = Open(Other("").TrimEnd(','), true))
+		{
+			game.Player.Tick(2);
+			Assert.Equal("0", game.Player.Find(P + "/Home/Headicon/HeadComponent").GetComponent<Image>().sprite.name);
+		}
+	}
+
+	[Fact]
 	public void J12_a_valid_id_card_and_chinese_name_are_verified()
 	{
 		using (Session game = Open(Me))

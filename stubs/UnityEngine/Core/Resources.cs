@@ -30,6 +30,9 @@ namespace UnityEngine
 				o = Prefab(path, File.ReadAllLines(file + ".prefab"));
 			else if (type.IsAssignableFrom(typeof(TextAsset)) && text != null)
 				o = new TextAsset(File.ReadAllBytes(file + text));
+			else if (type.IsAssignableFrom(typeof(GameObject)) && !path.StartsWith("Scene/"))
+				// missing art (an effect, a model, an icon): a blank placeholder holding a blank sprite; a scene is not art
+				o = Prefab(path, new[] { "SpriteRenderer" });
 			else if (type == typeof(Sprite))
 				o = Sprite.Create(new Texture2D(64, 64, TextureFormat.ARGB32, false), new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
 			else if (type != typeof(Object) && type != typeof(GameObject) && type != typeof(TextAsset) && !type.IsAbstract)
