@@ -117,6 +117,21 @@ public class BattleTests
 		}
 	}
 
+	[Fact]
+	public void J46_a_match_outside_survival_and_teams_shows_no_lives_or_call_and_a_skill_shows_its_release_effect()
+	{
+		using (Session game = Battle(", 'CastSkill': { 'request': 'MsgCastSkill', 'replies': [ { 'type': 'RetMsgCastSkill', 'fields': { 'Uid': 7, 'SkillID': 3 } } ] }"
+			+ ", 'Login': { 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'animalid': 3, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7 } ] } } ] }"))
+		{
+			string hud = game.Tree(Hud);
+			Assert.DoesNotContain("LifeUI", hud);
+			Assert.DoesNotContain("CallBtn", hud);
+			Assert.DoesNotContain("CallTogetherTips", hud);
+			game.Player.Run("click " + Hud + "/SkillBtn");
+			game.Until(() => game.Tree("UIRoot/ActorLayer").Contains("30002(Clone)"));
+		}
+	}
+
 	[Theory]
 	[InlineData("'CastSkill': { 'request': 'MsgCastSkill', 'replies': [ { 'type': 'RetMsgCastSkill', 'fields': { 'Ret': 1 } } ] }", "press " + Hud + "/SkillBtn", "在当前地形无法使用技能！")]
 	[InlineData("'SceneChat': { 'request': 'MsgSceneChat', 'replies': [ { 'cmd': 'ErrorMsg', 'type': 'RetErrorMsgCmd', 'fields': { 'RetCode': 22 } } ] }", "click " + Hud + "/EmotionUI/Btn;click " + Hud + "/EmotionUI/LIST/EmotionBase(Clone)", "小浆果不足，无法发言！")]

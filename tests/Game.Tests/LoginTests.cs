@@ -71,4 +71,15 @@ public class LoginTests
 			Assert.True(game.Received("http DetailInfo {\"c\":\"5\""));
 		}
 	}
+
+	[Fact]
+	public void J13_the_jungle_map_shows_no_lock_and_turning_the_carousel_tags_the_newly_open_map()
+	{
+		using (Session game = Session.Lobby("'AchievementList': { 'replies': [ { 'type': 'RetAchievementList', 'fields': { 'achlist': [ 1, 1, 1003, 1003 ] } } ] }"))
+		{
+			Assert.DoesNotContain("Lock", game.Tree(Lobby + "/JungleView"));
+			game.Run("click " + Lobby + "/RightBtn");
+			game.Until(() => game.Tree(Lobby + "/RightBtn").Contains("RightMapOpenEffect"));
+		}
+	}
 }
