@@ -63,14 +63,16 @@ public class BattleTests
 	[Fact]
 	public void J48_a_level_up_offers_a_support_skill_to_pick_first()
 	{
-		using (Session game = Battle(", 'SkillSelectAnimal': { 'request': 'MessageSelectSkillAnimal', 'replies': [] }", ", { 'cmd': 'NotifySkillAnimal', 'type': 'MessageNotifyExpUpSkillAnimal', 'fields': { 'animalids': [ 2, 3 ] } }"))
+		using (Session game = Battle(", 'SkillSelectAnimal': { 'request': 'MessageSelectSkillAnimal', 'replies': [ { 'cmd': 'RetSkillSelectAnimal', 'type': 'MessageRetSkillSelectAnimal', 'fields': { 'animalid': 3 } } ] }",
+			", { 'cmd': 'NotifySkillAnimal', 'type': 'MessageNotifyExpUpSkillAnimal', 'fields': { 'animalids': [ 3, 4 ] } }"))
 		{
 			game.Until(() => game.Tree().Contains("Select1"));
 			game.Player.Run("click " + Hud + "/SkillBtn2");
 			game.Until(() => game.Shows("请选择额外技能"));
 			Assert.False(game.Received("room CastSkill"));
 			game.Player.Run("click " + Hud + "/SkillBtn2/Select1");
-			game.Until(() => game.Received("room SkillSelectAnimal {\"animalid\":2}"));
+			game.Until(() => game.Received("room SkillSelectAnimal {\"animalid\":3}"));
+			game.Until(() => game.Tree(Hud + "/SkillBtn2").Contains("UI017(Clone)"));
 		}
 	}
 
@@ -113,6 +115,21 @@ public class BattleTests
 			game.Player.Run("press " + Hud + "/DiveInBtn");
 			game.Until(() => game.Received("room UnderWater {\"IsOn\":true}"));
 			game.Until(() => !game.Tree(Hud).Contains("WaterBar"));
+		}
+	}
+
+	[Fact]
+	public void J46_a_match_outside_survival_and_teams_shows_no_lives_or_call_and_a_skill_shows_its_release_effect()
+	{
+		using (Session game = Battle(", 'CastSkill': { 'request': 'MsgCastSkill', 'replies': [ { 'type': 'RetMsgCastSkill', 'fields': { 'Uid': 7, 'SkillID': 3 } } ] }"
+			+ ", 'Login': { 'replies': [ { 'type': 'MsgLoginResult', 'fields': { 'id': 7, 'others': [ { 'id': 7, 'animalid': 3, 'ballId': 70 } ], 'playerballs': [ { 'id': 70, 'own': 7 } ] } } ] }"))
+		{
+			string hud = game.Tree(Hud);
+			Assert.DoesNotContain("LifeUI", hud);
+			Assert.DoesNotContain("CallBtn", hud);
+			Assert.DoesNotContain("CallTogetherTips", hud);
+			game.Player.Run("click " + Hud + "/SkillBtn");
+			game.Until(() => game.Tree("UIRoot/ActorLayer").Contains("30002(Clone)"));
 		}
 	}
 

@@ -57,6 +57,20 @@ public class RankTests
 		}
 	}
 
+	[Fact]
+	public void J26_the_leaderboard_tabs_switch_as_one_and_back_to_the_season_rank_asks_again()
+	{
+		using (Session game = Session.Lobby(Level + ", " + Score))
+		{
+			game.Run("click " + Lobby + "/BtnRank", "toggle " + Rank + "pages/endlessMode");
+			game.Until(() => game.Shows("小狐"));
+			int asked = game.Server.Log.FindAll(l => l.StartsWith("http GLevelRank")).Count;
+			game.Run("click " + Rank + "pages/gameRankMode");
+			Assert.Matches(@"^pages\s+endlessMode \[off\]\s+timedMode \[off\]\s+advancedMode \[off\]\s+fansCount \[off\]\s+gameRankMode \[on\]\s*$", game.Tree(Rank + "pages"));
+			game.Until(() => game.Server.Log.FindAll(l => l.StartsWith("http GLevelRank")).Count > asked);
+		}
+	}
+
 	[Theory]
 	[InlineData(", 'AddFollow': { 'replies': [ { 'type': 'RetAddFollow', 'fields': { 'Ret': 69 } } ] }", "对方今日受关注数已达上限")]
 	[InlineData("", "网络错误")]
@@ -135,6 +149,22 @@ public class RankTests
 			game.Until(() => game.Shows("获得 兔子 头像"));
 			Assert.True(game.Received("http AddIcon {\"c\":\"" + (int)usercmd.MsgType.AddIcon));
 			Assert.Contains("已领取", game.Tree(Track + "AnimalInfo"));
+		}
+	}
+
+	[Fact]
+	public void J30_the_guide_tabs_switch_as_one_and_its_close_button_uncovers_the_lobby()
+	{
+		using (Session game = Session.Lobby(Achieved))
+		{
+			game.Run("click " + Lobby + "/ButtonGroup/BtnHelp");
+			game.Until(() => game.Tree(Track).Contains("兔子,2"));
+			Assert.DoesNotContain("GROUP", game.Tree(Guide));
+			game.Run("click " + Guide + "Index/Tag2");
+			Assert.Matches(@"^Index\s+Tag1 \[off\]\s+Tag2 \[on\]\s+Tag3 \[off\]\s+Tag4 \[off\]\s+Tag5 \[off\]\s+Tag6 \[off\]\s*$", game.Tree(Guide + "Index"));
+			Assert.Matches(@"^UIHelperTab\s+UIHelperTab1\(Clone\)", game.Tree(Guide + "UIHelperTab"));
+			game.Run("click " + Guide + "CloseBtn");
+			Assert.False(game.Shows("GameGuidePanel(Clone)"));
 		}
 	}
 
