@@ -103,7 +103,7 @@ public class BattleTests
 			game.Player.Tick(6);
 			game.Player.Run("release " + Hud + "/Joystick");
 			game.Until(() => game.Tree(Hud).Contains("DiveInBtn"));
-			Assert.True(game.Received("room Move {\"way\":36,\"power\":100}"));
+			Assert.True(game.Received("room Move {\"way\":306,\"power\":100}"));
 			game.Player.Run("press " + Hud + "/SpeedUpBtn");
 			game.Player.Run("release " + Hud + "/SpeedUpBtn");
 			game.Until(() => game.Shows("Text \"40 (100 经验进化)\""));

@@ -4,6 +4,7 @@ public static class DirectionUtil
 {
     public static int Vec3ToAngle(Vector3 dir)
     {
-        return (int)(Mathf.Atan2(dir.x, dir.y) * Mathf.Rad2Deg + 360) % 360;
+        // clockwise from +x, as GuidePlayer.Move and Hero.SetArrowDir measure
+        return (int)(-Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg + 360) % 360;
     }
 }
