@@ -130,12 +130,22 @@ public class Player
 		throw new ArgumentException("no active object at " + path);
 	}
 
+	// "Name#N" is the N-th active child of that name
 	static Transform Child(Transform parent, string name)
 	{
+		int at = name.LastIndexOf('#'), n;
+		if (at > 0 && int.TryParse(name.Substring(at + 1), out n))
+		{
+			name = name.Substring(0, at);
+		}
+		else
+		{
+			n = 1;
+		}
 		for (int i = 0; i < parent.childCount; i++)
 		{
 			Transform child = parent.GetChild(i);
-			if (child.name == name && child.gameObject.activeSelf)
+			if (child.name == name && child.gameObject.activeSelf && --n == 0)
 			{
 				return child;
 			}

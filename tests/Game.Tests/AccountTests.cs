@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class AccountTests
@@ -25,6 +24,7 @@ public class AccountTests
 		((JObject)login[0]["fields"]).Merge(JObject.Parse(firstLogin));
 		login.Add(JObject.Parse("{ 'type': 'RetLoginMsg', 'fields': { 'Account': 'tom', 'Id': 8, 'Password': 'e10adc3949ba59abbe56e057f20f883e', 'tel': '13800138000' } }"));
 		r["http"]["ReqResetPassword"] = JObject.Parse("{ 'replies': [ { 'type': 'RetResetPassword', 'fields': { 'Account': 'tom' } } ] }");
+		r["http"]["GetIcons"] = JObject.Parse("{ 'replies': [ { 'type': 'RetGetIcons', 'fields': { 'icons': [ 1, 2, 3, 4 ] } } ] }");
 		r["team"]["RefreshName"] = JObject.Parse("{ 'request': 'ReqRefreshName', 'replies': [] }");
 		return r.ToString();
 	}
@@ -209,10 +209,10 @@ public class AccountTests
 		{
 			Do(game, "click " + Main + "/HeadIconBtn", "toggle " + Icons + "/ToggleGroup/ForestBtn");
 			Assert.Contains("HeadIcon(Clone)", game.Tree(Icons));
-			// the player's command line splits at spaces, so the icon under "Scroll View" is touched here directly
-			game.Player.Find(Icons + "/Scroll View/Viewport/Content/HeadIcon").GetComponent<Button>().onClick.Invoke();
+			// the third icon: the template, then its copies
+			game.Player.Run("click " + Icons + "/Scroll View/Viewport/Content/HeadIcon(Clone)#2");
 			Toast(game, "设置头像成功");
-			Assert.Matches("\"u\":\"7\",\"i\":\"[1-9][0-9]*\",\"p\":\"\"", game.Server.Log.Find(l => l.StartsWith("http SetIcon")));
+			Assert.Contains("\"u\":\"7\",\"i\":\"3\",\"p\":\"\"", game.Server.Log.Find(l => l.StartsWith("http SetIcon")));
 			Assert.False(game.Shows("AccountSelectHeadIconPanel(Clone)"));
 		}
 	}
