@@ -159,8 +159,19 @@ public class Player
 		return found.Length > 0 ? found[0] : default(T);
 	}
 
+	// a touch passes by an object whose graphic takes no rays
+	static bool TakesRays(GameObject target)
+	{
+		Graphic graphic = Only<Graphic>(target);
+		return graphic == null || graphic.raycastTarget;
+	}
+
 	static void Click(GameObject target)
 	{
+		if (!TakesRays(target))
+		{
+			return;
+		}
 		PointerEventData touch = new PointerEventData();
 		foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
 		{
@@ -181,6 +192,10 @@ public class Player
 	void Press(string path, string by)
 	{
 		GameObject target = Find(path);
+		if (!TakesRays(target))
+		{
+			return;
+		}
 		Vector2 at = target.transform.position;
 		_held = new PointerEventData { position = at, pressPosition = at };
 		foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())

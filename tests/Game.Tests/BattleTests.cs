@@ -163,6 +163,13 @@ public class BattleTests
 			game.Player.Run("click " + Hud + "/EmotionUI/LIST/EmotionBase(Clone)");
 			game.Until(() => game.Tree("UIRoot/ActorLayer").Contains("emo2(Clone)"));
 			Assert.True(game.Received("room SceneChat {\"Id\":7,\"Msg\":\"emo1\"}"));
+			// the button takes no touch for 3 s, then the fourth emote goes
+			game.Player.Run("click " + Hud + "/EmotionUI/Btn");
+			Assert.DoesNotContain("LIST", game.Tree(Hud + "/EmotionUI"));
+			game.Player.Tick(90);
+			game.Player.Run("click " + Hud + "/EmotionUI/Btn");
+			game.Player.Run("click " + Hud + "/EmotionUI/LIST/EmotionBase(Clone)#4");
+			game.Until(() => game.Received("room SceneChat {\"Id\":7,\"Msg\":\"emo4\"}"));
 		}
 	}
 
