@@ -1,5 +1,6 @@
 // Stand-in for the Unity player: it makes the first scene, runs the frame loop and turns typed commands into a person's actions.
 using System;
+using System.Globalization;
 using System.Text;
 using System.Threading;
 using cn.sharesdk.unity3d;
@@ -259,6 +260,12 @@ public class Player
 		if (input != null)
 		{
 			text.Append(" <").Append(input.text).Append('>');
+		}
+		// where an object drawn in the scene stands on the map
+		if (Only<Renderer>(node) != null)
+		{
+			Vector3 at = node.transform.position;
+			text.Append(string.Format(CultureInfo.InvariantCulture, " @({0:0.00}, {1:0.00})", at.x, at.y));
 		}
 		text.AppendLine();
 		for (int i = 0; i < node.transform.childCount; i++)

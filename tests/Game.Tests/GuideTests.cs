@@ -1,15 +1,24 @@
 using System;
-using System.Linq;
+using System.Globalization;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using Physics;
 using UnityEngine;
 using Xunit;
 
 public class GuideTests
 {
-	const string UI = "UIRoot/UILayer/BattleUI(Clone)/", Stick = UI + "Joystick";
+	const string UI = "UIRoot/UILayer/BattleUI(Clone)/", Stick = UI + "Joystick", Map = "UIRoot/ActorLayer";
 
-	static Vector3 Hero => GuideManager.player.pet.transform.localPosition;
+	// where tree shows the first object drawn below PATH, or the one named NAME there
+	static Vector3 At(Session game, string path, string name = "")
+	{
+		Match at = Regex.Match(game.Tree(path), "(?m)^ *" + Regex.Escape(name) + @"[^\n]* @\((\S+), (\S+)\)");
+		return new Vector3(float.Parse(at.Groups[1].Value, CultureInfo.InvariantCulture), float.Parse(at.Groups[2].Value, CultureInfo.InvariantCulture));
+	}
+
+	// the hero is ball 9999, the other animal 888
+	static Vector3 Hero(Session game) => At(game, Map + "/9999");
 
 	// GuideManager.Setup never resets its step index: a fresh tutorial starts from INIT_UI only after this
 	static void FreshTutorial()
@@ -33,13 +42,8 @@ public class GuideTests
 
 	static void GoTo(Session game, Vector3 to)
 	{
-		Walk(game, to - Hero, Vector3.Distance(to, Hero));
-	}
-
-	// where the bush, pond or hole made from this model lies
-	static Vector3 Land(string model)
-	{
-		return LayerManager.actorLayer.Cast<Transform>().First(t => t.Cast<Transform>().Any(c => c.name == model)).localPosition;
+		Vector3 hero = Hero(game);
+		Walk(game, to - hero, Vector3.Distance(to, hero));
 	}
 
 	// ramming the animal, aimed at it anew every 10 frames, until the tip shows
@@ -47,7 +51,7 @@ public class GuideTests
 	{
 		for (int i = 0; i < frames && !game.Shows(tip); i += 10)
 		{
-			Hold(game, GuideManager.enemy.pet.transform.localPosition - Hero);
+			Hold(game, At(game, Map + "/888") - Hero(game));
 			game.Player.Run("tick 10");
 		}
 		game.Player.Run("release " + Stick);
@@ -56,8 +60,8 @@ public class GuideTests
 	// Once round the bush or pond, 2 from its centre: its body stops the hero at 1.85 and the food lies at 1.7
 	static void Round(Session game, string model)
 	{
-		Vector3 c = Land(model);
-		float a = Mathf.Atan2(Hero.y - c.y, Hero.x - c.x);
+		Vector3 c = At(game, Map, model), hero = Hero(game);
+		float a = Mathf.Atan2(hero.y - c.y, hero.x - c.x);
 		GoTo(game, c + new Vector3(Mathf.Cos(a), Mathf.Sin(a)) * 2);
 		for (int i = 0; i < 12; i++)
 		{
@@ -89,14 +93,13 @@ public class GuideTests
 			game.Player.Run("tick 15");
 			Round(game, "53(Clone)");
 			game.Until(() => game.Shows("前方有个地洞"), 70);
-			GoTo(game, Land("6(Clone)"));
+			GoTo(game, At(game, Map, "6(Clone)"));
 			game.Until(() => game.Shows("注意，有动物来了"), 260);
 			Ram(game, "吃掉动物也能获得经验，这下进化成小猪了！", 400);
 			game.Until(() => game.Shows("快跑，红色边框代表能攻击你的高等级动作"), 100);
 			game.Until(() => game.Shows("尾巴是高等生物的弱点"), 250);
-			// round the monkey to its tail and bite it from behind
-			float a = GuideManager.enemy.pet.NetAngle * Mathf.Deg2Rad;
-			Vector3 facing = new Vector3(Mathf.Cos(a), Mathf.Sin(a)), side = new Vector3(-facing.y, facing.x);
+			// the monkey bit from where it stands: round it to its tail and bite it from behind
+			Vector3 facing = (Hero(game) - At(game, Map + "/888")).normalized, side = new Vector3(-facing.y, facing.x);
 			Walk(game, side, 1.2f);
 			Walk(game, Vector3.zero - facing, 2f);
 			Walk(game, Vector3.zero - side, 1.2f);
