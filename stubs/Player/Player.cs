@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: it makes the first scene, runs the frame loop and turns typed commands into a person's actions.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Text;
 using System.Threading;
 using cn.sharesdk.unity3d;
@@ -71,6 +72,16 @@ public class Player
 				return "";
 			case "scan":
 				SingletonBase<QRCodeScan>.Ins.Save("1|" + (words.Length > 1 ? words[1] : ""));
+				return "";
+			case "camera":
+				// the picture FILE held in front of the phone's back camera; none takes it away
+				Texture2D picture = null;
+				if (path.Length > 0)
+				{
+					picture = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+					picture.LoadImage(File.ReadAllBytes(path));
+				}
+				WebCamTexture.View = picture;
 				return "";
 			case "photo":
 				PhotoSelecManager.Instance.OnSelectPhoto(path);

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -229,19 +230,22 @@ public class FriendTests
 	[Fact]
 	public void J42_the_camera_scanner_reads_a_qr_code_and_searches_its_player()
 	{
+		string picture = Path.GetTempFileName();
+		File.WriteAllBytes(picture, ShareTool.Instance.CreateQRCode("guest9").texture.EncodeToPNG());
 		using (Session game = FindPage(Found.TrimEnd(',')))
 		{
-			WebCamTexture.View = ShareTool.Instance.CreateQRCode("guest9").texture;
 			try
 			{
 				game.Run("click " + Find + "/PAGE/Page1/BtnSaoYiSao");
 				Assert.NotNull(game.Player.Find("UIRoot/UILayer/FriendQRCode(Clone)/Button"));
+				game.Run("camera " + picture);
 				game.Until(() => game.Shows("AgeAndLocation \"18岁\""));
 				Assert.Contains("\"account\":\"guest9\"", game.Server.Log.Find(l => l.StartsWith("http SearchUser")));
 			}
 			finally
 			{
-				WebCamTexture.View = null;
+				game.Player.Run("camera");
+				File.Delete(picture);
 			}
 		}
 	}

@@ -1,4 +1,4 @@
-// Stand-in for Unity's WebCamTexture: no cameras, unless the host sets View (what a back camera sees, filling any block read from it).
+// Stand-in for Unity's WebCamTexture: one back camera, which sees View (set by the host, filling any block read from it) or darkness.
 namespace UnityEngine
 {
 	public struct WebCamDevice
@@ -11,7 +11,7 @@ namespace UnityEngine
 	{
 		public static Texture2D View;
 
-		public static WebCamDevice[] devices => new WebCamDevice[View == null ? 0 : 1];
+		public static WebCamDevice[] devices => new WebCamDevice[1];
 
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight)
 		{
