@@ -1,5 +1,7 @@
 // Stand-in for the Unity player: it makes the first scene, runs the frame loop and turns typed commands into a person's actions.
 using System;
+using System.Globalization;
+using System.IO;
 using System.Text;
 using System.Threading;
 using cn.sharesdk.unity3d;
@@ -71,6 +73,16 @@ public class Player
 			case "scan":
 				SingletonBase<QRCodeScan>.Ins.Save("1|" + (words.Length > 1 ? words[1] : ""));
 				return "";
+			case "camera":
+				// the picture FILE held in front of the phone's back camera; none takes it away
+				Texture2D picture = null;
+				if (path.Length > 0)
+				{
+					picture = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+					picture.LoadImage(File.ReadAllBytes(path));
+				}
+				WebCamTexture.View = picture;
+				return "";
 			case "photo":
 				PhotoSelecManager.Instance.OnSelectPhoto(path);
 				return "";
@@ -130,12 +142,22 @@ public class Player
 		throw new ArgumentException("no active object at " + path);
 	}
 
+	// "Name#N" is the N-th active child of that name
 	static Transform Child(Transform parent, string name)
 	{
+		int at = name.LastIndexOf('#'), n;
+		if (at > 0 && int.TryParse(name.Substring(at + 1), out n))
+		{
+			name = name.Substring(0, at);
+		}
+		else
+		{
+			n = 1;
+		}
 		for (int i = 0; i < parent.childCount; i++)
 		{
 			Transform child = parent.GetChild(i);
-			if (child.name == name && child.gameObject.activeSelf)
+			if (child.name == name && child.gameObject.activeSelf && --n == 0)
 			{
 				return child;
 			}
@@ -149,8 +171,19 @@ public class Player
 		return found.Length > 0 ? found[0] : default(T);
 	}
 
+	// a touch passes by an object whose graphic takes no rays
+	static bool TakesRays(GameObject target)
+	{
+		Graphic graphic = Only<Graphic>(target);
+		return graphic == null || graphic.raycastTarget;
+	}
+
 	static void Click(GameObject target)
 	{
+		if (!TakesRays(target))
+		{
+			return;
+		}
 		PointerEventData touch = new PointerEventData();
 		foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
 		{
@@ -171,6 +204,10 @@ public class Player
 	void Press(string path, string by)
 	{
 		GameObject target = Find(path);
+		if (!TakesRays(target))
+		{
+			return;
+		}
 		Vector2 at = target.transform.position;
 		_held = new PointerEventData { position = at, pressPosition = at };
 		foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
@@ -234,6 +271,12 @@ public class Player
 		if (input != null)
 		{
 			text.Append(" <").Append(input.text).Append('>');
+		}
+		// where an object drawn in the scene stands on the map
+		if (Only<Renderer>(node) != null)
+		{
+			Vector3 at = node.transform.position;
+			text.Append(string.Format(CultureInfo.InvariantCulture, " @({0:0.00}, {1:0.00})", at.x, at.y));
 		}
 		text.AppendLine();
 		for (int i = 0; i < node.transform.childCount; i++)

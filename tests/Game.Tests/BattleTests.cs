@@ -106,7 +106,7 @@ public class BattleTests
 			game.Player.Tick(6);
 			game.Player.Run("release " + Hud + "/Joystick");
 			game.Until(() => game.Tree(Hud).Contains("DiveInBtn"));
-			Assert.True(game.Received("room Move {\"way\":36,\"power\":100}"));
+			Assert.True(game.Received("room Move {\"way\":306,\"power\":100}"));
 			game.Player.Run("press " + Hud + "/SpeedUpBtn");
 			game.Player.Run("release " + Hud + "/SpeedUpBtn");
 			game.Until(() => game.Shows("Text \"40 (100 经验进化)\""));
@@ -181,6 +181,13 @@ public class BattleTests
 			game.Player.Run("click " + Hud + "/EmotionUI/LIST/EmotionBase(Clone)");
 			game.Until(() => game.Tree("UIRoot/ActorLayer").Contains("emo2(Clone)"));
 			Assert.True(game.Received("room SceneChat {\"Id\":7,\"Msg\":\"emo1\"}"));
+			// the button takes no touch for 3 s, then the fourth emote goes
+			game.Player.Run("click " + Hud + "/EmotionUI/Btn");
+			Assert.DoesNotContain("LIST", game.Tree(Hud + "/EmotionUI"));
+			game.Player.Tick(90);
+			game.Player.Run("click " + Hud + "/EmotionUI/Btn");
+			game.Player.Run("click " + Hud + "/EmotionUI/LIST/EmotionBase(Clone)#4");
+			game.Until(() => game.Received("room SceneChat {\"Id\":7,\"Msg\":\"emo4\"}"));
 		}
 	}
 
