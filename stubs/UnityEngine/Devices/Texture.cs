@@ -1,7 +1,8 @@
-// Stand-in for Unity's Texture and Texture2D: size, settings and pixels kept; EncodeToPNG writes a real PNG, LoadImage reads a PNG (pixels only from a plain one: 8 bits a sample or fewer, not interlaced).
+// Stand-in for Unity's Texture and Texture2D: size, settings and pixels kept; EncodeToPNG writes a real PNG, LoadImage reads a picture's pixels (with SkiaSharp).
 using System;
 using System.IO;
 using System.IO.Compression;
+using SkiaSharp;
 
 namespace UnityEngine
 {
@@ -48,62 +49,20 @@ namespace UnityEngine
 
 		public bool LoadImage(byte[] data)
 		{
-			if (data == null || data.Length < 24 || data[0] != 0x89 || data[1] != (byte)'P')
+			SKBitmap bitmap = data == null ? null : SKBitmap.Decode(data);
+			if (bitmap == null)
 				return false;
-			width = data[16] << 24 | data[17] << 16 | data[18] << 8 | data[19];
-			height = data[20] << 24 | data[21] << 16 | data[22] << 8 | data[23];
-			pixels = data[24] <= 8 && data[28] == 0 ? Decode(data, data[24], data[25]) : null;
-			return true;
-		}
-
-		// grey (0), RGB (2), palette (3), grey and alpha (4), RGBA (6); bottom row first, as GetPixels gives them
-		Color[] Decode(byte[] data, int depth, int type)
-		{
-			var idat = new MemoryStream();
-			byte[] palette = null;
-			for (int at = 8; at + 12 <= data.Length; at += 12 + (data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3]))
-			{
-				int length = data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
-				string kind = System.Text.Encoding.ASCII.GetString(data, at + 4, 4);
-				if (kind == "IDAT")
-					idat.Write(data, at + 8, length);
-				else if (kind == "PLTE")
-					palette = data[(at + 8)..(at + 8 + length)];
-			}
-			idat.Position = 0;
-			var raw = new MemoryStream();
-			using (var z = new ZLibStream(idat, CompressionMode.Decompress))
-				z.CopyTo(raw);
-			byte[] b = raw.ToArray();
-			int channels = type == 2 ? 3 : type == 4 ? 2 : type == 6 ? 4 : 1, bits = depth * channels, stride = (width * bits + 7) / 8, bpp = Math.Max(1, bits / 8), max = (1 << depth) - 1;
-			var px = new Color[width * height];
-			byte[] prev = new byte[stride], row = new byte[stride];
-			int[] v = new int[4];
+			width = bitmap.Width;
+			height = bitmap.Height;
+			// bottom row first, as GetPixels gives them
+			pixels = new Color[width * height];
 			for (int y = 0; y < height; y++)
-			{
-				int f = b[y * (stride + 1)];
-				for (int i = 0; i < stride; i++)
-				{
-					int a = i >= bpp ? row[i - bpp] : 0, up = prev[i], c = i >= bpp ? prev[i - bpp] : 0, p = a + up - c;
-					int guess = f == 1 ? a : f == 2 ? up : f == 3 ? (a + up) / 2 : f != 4 ? 0
-						: Math.Abs(p - a) <= Math.Abs(p - up) && Math.Abs(p - a) <= Math.Abs(p - c) ? a : Math.Abs(p - up) <= Math.Abs(p - c) ? up : c;
-					row[i] = (byte)(b[y * (stride + 1) + 1 + i] + guess);
-				}
 				for (int x = 0; x < width; x++)
 				{
-					for (int k = 0; k < channels; k++)
-					{
-						int bit = (x * channels + k) * depth;
-						v[k] = row[bit / 8] >> (8 - depth - bit % 8) & max;
-					}
-					float m = max;
-					px[(height - 1 - y) * width + x] = type == 3 ? new Color(palette[3 * v[0]] / 255f, palette[3 * v[0] + 1] / 255f, palette[3 * v[0] + 2] / 255f)
-						: channels < 3 ? new Color(v[0] / m, v[0] / m, v[0] / m, channels == 2 ? v[1] / m : 1)
-						: new Color(v[0] / m, v[1] / m, v[2] / m, channels == 4 ? v[3] / m : 1);
+					SKColor c = bitmap.GetPixel(x, y);
+					pixels[(height - 1 - y) * width + x] = new Color(c.Red / 255f, c.Green / 255f, c.Blue / 255f, c.Alpha / 255f);
 				}
-				(prev, row) = (row, prev);
-			}
-			return px;
+			return true;
 		}
 
 		public byte[] EncodeToPNG()
