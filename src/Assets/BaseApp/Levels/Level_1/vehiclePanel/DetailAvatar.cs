@@ -66,6 +66,7 @@ internal class DetailAvatar : Avatar
     {
         RemoveEvtListener();
         SetTimeout.Clear(DelayShowAvatar);
+        currentVehicleModel = null;
     }
 
     public void Show(VehicleModel vehicleModel, List<VehicleModel> vehicleModelMap, bool isInit)
