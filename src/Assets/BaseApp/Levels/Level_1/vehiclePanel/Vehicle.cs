@@ -221,6 +221,7 @@ internal class Vehicle : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDra
         }
 
         currentVehicleIndex = 0;
+        isInit = true;
         SetNewVehicleModel();
 
         gameObject.SetActive(true);
