@@ -168,7 +168,7 @@ public class TeamTests : IDisposable
 	public void J18_the_recent_and_nearby_tabs_list_players_or_say_none_is_online()
 	{
 		using (Session game = Lobby(Created + ", 'FriendList': { 'replies': [ { 'type': 'RetOnlineFriendList' } ] }, 'TeamInvite': { 'request': 'ReqTeamInvite', 'replies': [] }",
-			", 'PreTeamMemList': { 'replies': [ { 'type': 'RetPreTeamMemList' } ] }, 'GetInviteNearby': { 'replies': [ { 'type': 'RetUsersInviteNearby', 'fields': { 'InvMems': [ { 'Id': 21, 'Account': 'near21', 'Icon': 1, 'Sex': 1, 'State': 3, 'Level': 1 } ] } } ] }"))
+			", 'PreTeamMemList': { 'replies': [ { 'type': 'RetPreTeamMemList' } ] }, 'GetInviteNearby': { 'replies': [ { 'type': 'RetUsersInviteNearby', 'fields': { 'InvMems': [ { 'Id': 22, 'Account': 'near22', 'Icon': 1, 'Level': 1 }, { 'Id': 21, 'Account': 'near21', 'Icon': 1, 'Sex': 1, 'State': 3, 'Level': 1 } ] } } ] }"))
 		{
 			game.Run(TeamBtn);
 			game.Until(() => game.Shows("guest7的队伍(2/5)"));

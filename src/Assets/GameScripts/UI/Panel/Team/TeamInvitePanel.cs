@@ -128,11 +128,11 @@ public class TeamInvitePanel : AppModule
         {
             retOnlineFriendList.Players.Sort((x, y) =>
             {
-                if (x.State != 0u)
+                if (x.State != 0u && y.State != 0u)
                 {
                     return x.State.CompareTo(y.State);
                 }
-                return 1;
+                return y.State.CompareTo(x.State);
             });
             CheckAddFriendItem(retOnlineFriendList.Players.Count);
 
@@ -160,11 +160,11 @@ public class TeamInvitePanel : AppModule
 
             data.InvMems.Sort((x, y) =>
             {
-                if (x.State != 0u)
+                if (x.State != 0u && y.State != 0u)
                 {
                     return x.State.CompareTo(y.State);
                 }
-                return 1;
+                return y.State.CompareTo(x.State);
             });
 
             CheckAddFriendItem(data.InvMems.Count);
@@ -193,11 +193,11 @@ public class TeamInvitePanel : AppModule
 
             data.TeamMems.Sort((x, y) =>
             {
-                if (x.State != 0u)
+                if (x.State != 0u && y.State != 0u)
                 {
                     return x.State.CompareTo(y.State);
                 }
-                return 1;
+                return y.State.CompareTo(x.State);
             });
 
             CheckAddFriendItem(data.TeamMems.Count);
@@ -245,7 +245,7 @@ public class TeamInvitePanel : AppModule
 
     void onSelectAllFriends(bool arg0)
     {
-        for (int i = 0; i < friendViewList.Count; i++)
+        for (int i = 0; i < friendsCount && i < friendViewList.Count; i++)
         {
             FriendView friendView = friendViewList[i];
             friendView.IsSelected = arg0;
@@ -317,7 +317,7 @@ class FriendView : MonoBehaviour
     {
         set
         {
-            isSelected = value;
+            isSelected = value && selectBtn.gameObject.activeSelf;
             selectBtn.isOn = isSelected;
         }
         get
