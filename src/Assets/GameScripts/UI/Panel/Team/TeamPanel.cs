@@ -258,7 +258,6 @@ public class TeamPanel : AppModule
                         {
                             listTeamBtn.isOn = false;
                             selfTeamBtn.isOn = true;
-                            break;
                         }
                     }
                     else
