@@ -115,10 +115,18 @@ public class FriendQRCode : AppModule
     public void Open()
     {
         gameObject.SetActive(true);
+        if (CamTexure != null && !CamTexure.isPlaying)
+        {
+            CamTexure.Play();
+        }
     }
 
     public void Close()
     {
+        if (CamTexure != null)
+        {
+            CamTexure.Stop();
+        }
         gameObject.SetActive(false);
     }
 }
