@@ -20,35 +20,43 @@ public class BattleInputManager {
 				OnMouseDown();
 
 			}
-		} else if(Input.GetMouseButtonDown(1) || Input.GetKeyDown(KeyCode.W)) {
+		}
+		if(Input.GetMouseButtonDown(1) || Input.GetKeyDown(KeyCode.W)) {
 			if(OnRightMouseDown != null) {
 				OnRightMouseDown();
 			}
-		} else if(Input.GetMouseButtonDown(2) || Input.GetKeyDown(KeyCode.E)) {
+		}
+		if(Input.GetMouseButtonDown(2) || Input.GetKeyDown(KeyCode.E)) {
 			if(OnMidMouseDown != null) {
 				OnMidMouseDown();
 			}
-		} else if(Input.GetMouseButtonUp(0) || Input.GetKeyUp(KeyCode.Q)) {
+		}
+		if(Input.GetMouseButtonUp(0) || Input.GetKeyUp(KeyCode.Q)) {
 			if(OnMouseUp != null) {
 				OnMouseUp();
 			}
-		}else if(Input.GetMouseButtonUp(1) || Input.GetKeyUp(KeyCode.W)) {
+		}
+		if(Input.GetMouseButtonUp(1) || Input.GetKeyUp(KeyCode.W)) {
 			if(OnRightMouseUp != null) {
 				OnRightMouseUp();
 			}
-		} else if(Input.GetMouseButtonUp(2) || Input.GetKeyUp(KeyCode.E)) {
+		}
+		if(Input.GetMouseButtonUp(2) || Input.GetKeyUp(KeyCode.E)) {
 			if(OnMidMouseUp != null) {
 				OnMidMouseUp();
 			}
-		}else if(Input.GetKeyDown(KeyCode.R)) {
+		}
+		if(Input.GetKeyDown(KeyCode.R)) {
             if(OnFeedDown != null) {
 				OnFeedDown();
 			}
-		}else if(Input.GetKeyUp(KeyCode.R)) {
+		}
+		if(Input.GetKeyUp(KeyCode.R)) {
             if(OnFeedUp != null) {
                 OnFeedUp();
 			}
-		}else if (Input.GetKeyDown(KeyCode.Tab)){
+		}
+		if (Input.GetKeyDown(KeyCode.Tab)){
 			if (OnCall != null){
 				OnCall();
 			}
