@@ -58,8 +58,11 @@ public class BattleHeartBeatListener
             else
             {
                 var battle = StageManager.CurrentStage as BattleStage;
-                var bui = battle.BattleUI;
-                bui.pingUI.SetPing(Time.time - _lastSend);
+                var bui = battle != null ? battle.BattleUI : null;
+                if (bui != null && bui.pingUI != null)
+                {
+                    bui.pingUI.SetPing(Time.time - _lastSend);
+                }
             }
             SocketManager.Send(usercmd.MsgTypeCmd.HeartBeat);
         }
@@ -71,8 +74,8 @@ public class BattleHeartBeatListener
         _isWaiting = false;
 
         var battle = StageManager.CurrentStage as BattleStage;
-        var bui = battle.BattleUI;
-        if (bui.pingUI != null)
+        var bui = battle != null ? battle.BattleUI : null;
+        if (bui != null && bui.pingUI != null)
         {
             bui.pingUI.SetPing(_lastResponse - _lastSend);
         }
