@@ -7,6 +7,7 @@ class AvatarLoader
     private int id;
     private Transform parent;
     private GameObject avatar;
+    private int loadVersion;
     public float scale;
     private readonly int defaultSortLayer = 10;
     public string layerName = string.Empty;
@@ -63,6 +64,7 @@ class AvatarLoader
             CacheAvatar(this.id, this.avatar);
         }
         this.id = id;
+        var version = ++loadVersion;
         avatar = GetAvatar(id);
         if (avatar == null)
         {
@@ -81,7 +83,7 @@ class AvatarLoader
                 default:
                     break;
             }
-            ResourceManager.GetResource(path, OnAvatarLoadComplete, true);
+            ResourceManager.GetResource(path, obj => { if (version == loadVersion) OnAvatarLoadComplete(obj); }, true);
         }
         else {
             InitAvatar();
