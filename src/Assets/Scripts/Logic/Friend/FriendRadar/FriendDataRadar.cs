@@ -84,6 +84,7 @@ public class FriendDataRadar : SingletonBase<FriendDataRadar>
     {
         HttpManager.RemoveCmdListener(MsgType.RadarGetUser, ServerSendUserCallBack);
         HttpEvent e = evt as HttpEvent;
+        PLAYER = null;
         if (e.HasBody())
         {
             DATA = e.GetData<UsersNearby>();
