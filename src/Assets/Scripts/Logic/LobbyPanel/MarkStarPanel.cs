@@ -9,6 +9,7 @@ public class MarkManager{
     }
     static void CheckTime()
     {
+        PLAYER_KEY = LoginManager.playerId.ToString();
         PLAYER_TIME_KEY = LoginManager.playerId.ToString() + "time";
 
         if (PlayerPrefs.HasKey(PLAYER_TIME_KEY))
