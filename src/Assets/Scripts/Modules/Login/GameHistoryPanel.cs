@@ -159,7 +159,7 @@ public class RankHonorItem
                 showStar = startList[i];
                 showStar.gameObject.SetActive(true);
             }
-            for (int i = 0; i < info.Scores; i++)
+            for (int i = 0; i < info.Scores && i < startList.Count; i++)
             {
                 light = startList[i];
                 light.FindChild("Image").gameObject.SetActive(true);
