@@ -28,6 +28,11 @@ public class HeadIcon : MonoBehaviour
         gameObject.SetActive(false);
     }
 
+    private void OnDestroy()
+    {
+        Release();
+    }
+
     private void Release()
     {
         if (_iconUrl != null)
