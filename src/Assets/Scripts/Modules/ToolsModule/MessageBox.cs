@@ -78,7 +78,7 @@ public class MessageBox : SingletonBase<MessageBox>
 			FirstOpen(content,leftCallBack,rightCallBack,TxtLeft,TxtRight);
 		}
 
-		if(MAINROOT != null && !FIRST)
+		if(MAINROOT != null)
 		{
 			MAINROOT.transform.SetAsLastSibling();
 			MAINROOT.SetActive(true);
