@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using System;
 
 public class RichText : Text
@@ -53,7 +54,7 @@ public class RichText : Text
 
 			//匹插表达式<quad name=face1 size=50 width=1 />组
 			var spriteName = match.Groups[1].Value;
-			var spriteSize = int.Parse(match.Groups[2].Value);
+			var spriteSize = float.Parse(match.Groups[2].Value.TrimEnd('%'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
 			//从对象池获取缓存数据
 			if(!emoPool.ContainsKey(spriteName))
