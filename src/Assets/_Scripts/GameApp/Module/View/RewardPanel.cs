@@ -48,6 +48,7 @@ public class RewardPanel : AppModule
 
     public void SetInfo(RewardPanelInfo info)
     {
+        _confirmBtn.onClick.RemoveAllListeners();
         if (info.confirmCallback == null)
         {
             _cancelBtn.gameObject.SetActive(false);
@@ -55,6 +56,7 @@ public class RewardPanel : AppModule
         }
         else
         {
+            _cancelBtn.gameObject.SetActive(true);
             _confirmBtn.onClick.AddListener(info.confirmCallback);
         }
         _contentTxt.text = info.content;
