@@ -275,9 +275,9 @@ public class BattleUIForPC : EventDispatcher, IBattleUI
         _WaterBar.Change(240, 240);
 
         var pingGo = _mainUI.FindChild("PingUI");
-        var ping = new PingUI();
-        ping.Online(pingGo);
-        ping.SetPing(0);
+        _PingUI = new PingUI();
+        _PingUI.Online(pingGo);
+        _PingUI.SetPing(0);
 
         var emotionGo = _mainUI.FindChild("EmotionUI").gameObject;
         _EmoManager = new EmotionUI(emotionGo);
