@@ -310,7 +310,7 @@ public class SignPanel : MonoBehaviour
                 ContinueSigninDayRewardItem item = continueSigninDayRewardItemList[i];
                 int key = (int)allConditions.GetValue(i);
                 item.continueDaysRewardEnum = (ContinueDaysRewardEnum)key;
-                SignDayData signDayData = GetSignDayData(key, currentSelectMonth, currentSelectYear);
+                SignDayData signDayData = CreateSignDayData(key, currentSelectMonth, currentSelectYear);
                 switch ((ContinueDaysRewardEnum)key)
                 {
                     case ContinueDaysRewardEnum.Day7:
@@ -331,6 +331,19 @@ public class SignPanel : MonoBehaviour
             }
             dateTxt.text = currentSelectYear + "年" + currentSelectMonth + "月";
         }
+    }
+
+    private SignDayData CreateSignDayData(int day, int month, int year)
+    {
+        SignDayData signDayData = new SignDayData();
+        signDayData.month = month;
+        signDayData.day = day;
+        signDayData.year = year;
+        signDayData.currentYear = currentYear;
+        signDayData.currentDay = currentDay;
+        signDayData.currentMonth = currentMonth;
+        signDayData.dayRewardConf = SingletonInstance<SignConfig>.Instance.GetDayRewardConf(year, month, day);
+        return signDayData;
     }
 
     private SignDayData GetSignDayData(int day, int month, int year)
@@ -354,14 +367,7 @@ public class SignPanel : MonoBehaviour
             signDayDataMap.Add(month, dayDataList);
         }
 
-        SignDayData signDayData = new SignDayData();
-        signDayData.month = month;
-        signDayData.day = day;
-        signDayData.year = year;
-        signDayData.currentYear = currentYear;
-        signDayData.currentDay = currentDay;
-        signDayData.currentMonth = currentMonth;
-        signDayData.dayRewardConf = SingletonInstance<SignConfig>.Instance.GetDayRewardConf(year, month, day);
+        SignDayData signDayData = CreateSignDayData(day, month, year);
 
         dayDataList.Add(signDayData);
         return signDayData;
