@@ -43,6 +43,7 @@ public class JubalPanel : AppModule
         WWWForm form = HttpManager.CreateWWWForm(MsgType.AddReport);
         form.AddField("class", info.Category);
         form.AddField("rid", info.pid);
+        index = dropDown.value + 1;
         form.AddField("rtype", index);
         HttpManager.Request(form, EnumHTTPHead.Message);
         PopManager.ShowSimpleItem("已成功举报该用户");
