@@ -680,6 +680,10 @@ public class BattleStage : BaseStage
             {
                 if (_def.hasExp && SingletonBase<BattleModel>.Ins.battleMode == BattleModeType.TEAM)
                 {
+                    if (_treeDic.ContainsKey(msg.adds[i].id))
+                    {
+                        continue;
+                    }
                     EvilTree _tree = PoolManager.PopTree(_def.id);
                     AddToLayer(_tree, LayerManager.actorLayer, msg.adds[i].x, msg.adds[i].y);
                     _tree.UpdateExp(msg.adds[i].exp);
