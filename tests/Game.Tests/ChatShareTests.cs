@@ -116,6 +116,7 @@ public class ChatShareTests
 	[Theory]
 	[InlineData("", 3, false, "请输入聊天内容")]
 	[InlineData("你这个傻瓜", 3, false, "team 60 {\"Text\":\"你这个*\"")]
+	[InlineData("你这个Fuck", 3, false, "team 60 {\"Text\":\"你这个*\"")]
 	[InlineData("hi", 0, false, "SpeakerNotEnough")]
 	[InlineData("hi", 0, true, "小蘑菇不足，无法兑换小喇叭")]
 	public void Chat_checks_empty_text_dirty_words_and_no_speaker_left(string text, int speakers, bool autoBuy, string shown)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Xml;
 using UnityEngine;
 
@@ -63,12 +64,14 @@ public class DirtyWordConfig
 		word = word.Replace("|", string.Empty);
 		if (!string.IsNullOrEmpty(word))
 		{
+			string stripped = word;
 			word = word.ToLower();
 			foreach (string value in _dictionary.Values)
 			{
 				if (word.Contains(value))
 				{
-					text = text.Replace(value, "*");
+					stripped = Regex.Replace(stripped, Regex.Escape(value), "*", RegexOptions.IgnoreCase);
+					text = stripped;
 				}
 			}
 		}
