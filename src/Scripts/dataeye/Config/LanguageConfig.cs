@@ -61,11 +61,11 @@ public class LanguageConfig
 	public static void Parse(XmlNode node)
 	{
 		Dictionary = new Dictionary<string, LanguageConfig>();
-		LANGUAGE_NAME = node.Attributes["language"].Value;
 		if (node == null)
 		{
 			return;
 		}
+		LANGUAGE_NAME = node.Attributes?["language"]?.Value;
 		XmlNodeList childNodes = node.ChildNodes;
 		if (childNodes != null && childNodes.Count > 0)
 		{
