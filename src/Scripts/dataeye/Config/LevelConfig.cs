@@ -201,7 +201,7 @@ public class LevelConfig
 		{
 			return value;
 		}
-		return value;
+		return 1f;
 	}
 
 	public static LevelDef GetDefByMapID(uint mapid, uint animalID)
