@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 public class MapConfig
@@ -51,10 +52,10 @@ public class MapConfig
 			MapConfig mapConfig = new MapConfig();
 			mapConfig.type = int.Parse(xmlElement.GetAttribute("type"));
 			mapConfig.landID = int.Parse(xmlElement.GetAttribute("landID"));
-			mapConfig.px = float.Parse(xmlElement.GetAttribute("px"));
-			mapConfig.py = float.Parse(xmlElement.GetAttribute("py"));
-			mapConfig.scale = float.Parse(xmlElement.GetAttribute("scale"));
-			mapConfig.angle = float.Parse(xmlElement.GetAttribute("angle"));
+			mapConfig.px = float.Parse(xmlElement.GetAttribute("px"), CultureInfo.InvariantCulture);
+			mapConfig.py = float.Parse(xmlElement.GetAttribute("py"), CultureInfo.InvariantCulture);
+			mapConfig.scale = float.Parse(xmlElement.GetAttribute("scale"), CultureInfo.InvariantCulture);
+			mapConfig.angle = float.Parse(xmlElement.GetAttribute("angle"), CultureInfo.InvariantCulture);
 			nodeList.Add(mapConfig);
 		}
 		List<MapAreaConfig> areaList = new List<MapAreaConfig>();
@@ -63,11 +64,11 @@ public class MapConfig
 			MapAreaConfig mapAreaConfig = new MapAreaConfig();
 			mapAreaConfig.type = int.Parse(xmlElement.GetAttribute("type"));
 			mapAreaConfig.landID = int.Parse(xmlElement.GetAttribute("landID"));
-			mapAreaConfig.px = float.Parse(xmlElement.GetAttribute("px"));
-			mapAreaConfig.py = float.Parse(xmlElement.GetAttribute("py"));
-			mapAreaConfig.scaleX = float.Parse(xmlElement.GetAttribute("scaleX"));
-			mapAreaConfig.scaleY = float.Parse(xmlElement.GetAttribute("scaleY"));
-			mapAreaConfig.angle = float.Parse(xmlElement.GetAttribute("angle"));
+			mapAreaConfig.px = float.Parse(xmlElement.GetAttribute("px"), CultureInfo.InvariantCulture);
+			mapAreaConfig.py = float.Parse(xmlElement.GetAttribute("py"), CultureInfo.InvariantCulture);
+			mapAreaConfig.scaleX = float.Parse(xmlElement.GetAttribute("scaleX"), CultureInfo.InvariantCulture);
+			mapAreaConfig.scaleY = float.Parse(xmlElement.GetAttribute("scaleY"), CultureInfo.InvariantCulture);
+			mapAreaConfig.angle = float.Parse(xmlElement.GetAttribute("angle"), CultureInfo.InvariantCulture);
 			areaList.Add(mapAreaConfig);
 		}
 		_nodeDic[mapID] = nodeList;
