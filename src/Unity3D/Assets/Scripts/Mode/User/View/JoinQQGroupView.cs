@@ -29,6 +29,7 @@ internal class JoinQQGroupView : MonoBehaviour
         titleTxt.text = "丛林大作战官方 " + qqConf.index + " 群：";
         qqTxt.text = this.qqConf.num.ToString();
         stateTxt.text = GeneralUtils.GetQQState(qqConf.state);
+        joinBtn.onClick.RemoveListener(OnAddQQGroup);
         joinBtn.onClick.AddListener(OnAddQQGroup);
         if (qqConf.state >= qqIsFullState)
         {
