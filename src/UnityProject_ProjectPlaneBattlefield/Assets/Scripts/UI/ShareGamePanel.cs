@@ -119,10 +119,10 @@ public class ShareGamePanel : AppModule
     {
         base.OnHide();
         m_SharePanel.Hide();
-        closeBtn.onClick.AddListener(null);
-        shareBtn.onClick.AddListener(null);
-        copyUrlBtn.onClick.AddListener(null);
-        saveBtn.onClick.AddListener(null);
+        closeBtn.onClick.RemoveListener(onClose);
+        shareBtn.onClick.RemoveListener(onClickShareZone);
+        copyUrlBtn.onClick.RemoveListener(onCopyURL);
+        saveBtn.onClick.RemoveListener(onSaveQRCodeImage);
 
         HttpManager.RemoveCmdListener(usercmd.MsgType.ShareData, onUpdateRewardTxt);
     }
