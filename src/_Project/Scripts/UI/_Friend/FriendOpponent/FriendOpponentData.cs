@@ -45,6 +45,7 @@ public class FriendOpponentData : SingletonBase<FriendOpponentData>
         {
             if (PLAYERS[i].Id.Equals(PlayerId))
             {
+                if (PLAYERS != TOTAL) TOTAL.Remove(PLAYERS[i]);
                 PLAYERS.RemoveAt(i);
                 break;
             }
