@@ -72,7 +72,7 @@ public class GPSInfo : SingletonBase<GPSInfo>
             }
 
             //回调函数
-            if (CurCallBack != null)
+            if (CurCallBack != null && args.Length > 0)
             {
                 CurCallBack();
                 CurCallBack = null;
