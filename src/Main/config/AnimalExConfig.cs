@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 public class AnimalExConfig : SingletonBase<AnimalExConfig>
@@ -31,11 +32,11 @@ public class AnimalExConfig : SingletonBase<AnimalExConfig>
             else if (_ins.Type == 2)
                 OceanTotal++;
             _ins.Name = _root.Attributes[3].Value;
-            _ins.Speed1 = float.Parse(_root.Attributes[4].Value);
-            _ins.Speed2 = float.Parse(_root.Attributes[5].Value);
-            _ins.Speed3 = float.Parse(_root.Attributes[6].Value);
-            _ins.Speed4 = float.Parse(_root.Attributes[7].Value);
-            _ins.Time1 = float.Parse(_root.Attributes[8].Value);
+            _ins.Speed1 = float.Parse(_root.Attributes[4].Value, CultureInfo.InvariantCulture);
+            _ins.Speed2 = float.Parse(_root.Attributes[5].Value, CultureInfo.InvariantCulture);
+            _ins.Speed3 = float.Parse(_root.Attributes[6].Value, CultureInfo.InvariantCulture);
+            _ins.Speed4 = float.Parse(_root.Attributes[7].Value, CultureInfo.InvariantCulture);
+            _ins.Time1 = float.Parse(_root.Attributes[8].Value, CultureInfo.InvariantCulture);
             CheckTips(_ins, _root.SelectSingleNode("tips"));
             CheckFood(_ins, _root.SelectSingleNode("food"));
             ANIMALTOTAL.Add(_ins.ID,_ins );

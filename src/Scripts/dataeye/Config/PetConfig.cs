@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 public class PetConfig
@@ -12,8 +13,8 @@ public class PetConfig
 		{
 			PetDef petDef = new PetDef();
 			petDef.id = uint.Parse(xmlElement.GetAttribute("id"));
-			petDef.CostAir = float.Parse(xmlElement.GetAttribute("costAir"));
-			petDef.DiveCD = float.Parse(xmlElement.GetAttribute("diveCD"));
+			petDef.CostAir = float.Parse(xmlElement.GetAttribute("costAir"), CultureInfo.InvariantCulture);
+			petDef.DiveCD = float.Parse(xmlElement.GetAttribute("diveCD"), CultureInfo.InvariantCulture);
 			petDef.canFeed = xmlElement.GetAttribute("canFeed") == "1";
 			petDef.Foods = new List<int>();
 			foreach (string food in xmlElement.GetAttribute("foods").Split(','))
@@ -28,7 +29,7 @@ public class PetConfig
 				string[] array = areaAir.Split(':');
 				if (array.Length == 2)
 				{
-					petDef.costAirDic.Add(int.Parse(array[0]), float.Parse(array[1]));
+					petDef.costAirDic.Add(int.Parse(array[0]), float.Parse(array[1], CultureInfo.InvariantCulture));
 				}
 			}
 			_dic.Add(petDef.id, petDef);
