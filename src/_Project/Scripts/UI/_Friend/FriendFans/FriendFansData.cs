@@ -44,6 +44,7 @@ public class FriendFansData : SingletonBase<FriendFansData>
         {
             if (PLAYERS[i].Id.Equals(PlayerId))
             {
+                if (PLAYERS != TOTAL) TOTAL.Remove(PLAYERS[i]);
                 PLAYERS.RemoveAt(i);
                 break;
             }
