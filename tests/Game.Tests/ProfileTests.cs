@@ -133,7 +133,7 @@ public class ProfileTests
 	[Fact]
 	public void J34_game_info_tabs_show_data_seasons_recent_matches_and_honours()
 	{
-		using (Session game = Open(Me + @", 'HonorList': { 'replies': [ { 'type': 'RetHonorList', 'fields': { 'Honors': [ { 'Season': 3, 'Level': 5, 'Scores': 1 } ] } } ] },
+		using (Session game = Open(Me + @", 'HonorList': { 'replies': [ { 'type': 'RetHonorList', 'fields': { 'Honors': [ { 'Season': 4, 'Level': 5, 'Scores': 6 }, { 'Season': 3, 'Level': 5, 'Scores': 1 } ] } } ] },
     'MatchList': { 'replies': [ { 'type': 'RetMatchList', 'fields': { 'Datas': [ { 'Time': 7200, 'NickName': '小明', 'SceneID': 1001, 'Rank': 1, 'Score': 3000, 'AnimalID': 1, 'Icon': 2 } ] } } ] }"))
 		{
 			game.Player.Run("click " + P + "/gameTab");
@@ -141,6 +141,7 @@ public class ProfileTests
 			Assert.Contains("RankNameTxt \"青铜I\"", game.Tree(P + "/Game"));
 			game.Player.Run("click " + P + "/Game/ToggleGroup/Btn_1");
 			game.Until(() => game.Tree(P + "/Game").Contains("Text \"第3赛季\""));
+			Assert.Contains("Text \"第4赛季\"", game.Tree(P + "/Game"));
 			game.Player.Run("click " + P + "/Game/ToggleGroup/Btn_2");
 			game.Until(() => game.Tree(P + "/Game").Contains("scoreTxt \"3K\""));
 			string recent = game.Tree(P + "/Game");
@@ -227,8 +228,10 @@ public class ProfileTests
 		}
 	}
 
-	[Fact]
-	public void Photos_another_players_photo_can_be_reported_not_deleted()
+	[Theory]
+	[InlineData(null, "1")]
+	[InlineData(1, "2")]
+	public void Photos_another_players_photo_can_be_reported_not_deleted(int? option, string reportType)
 	{
 		using (Session game = Open(Other(Photos), true))
 		{
@@ -237,11 +240,14 @@ public class ProfileTests
 			Assert.DoesNotContain("deleteBtn", game.Tree(P + "/Photo"));
 			game.Player.Run("click " + P + "/Photo/jubaoBtn");
 			Assert.Contains("Text \"小红\"", game.Tree("UIRoot/UILayer/JubaoPanel(Clone)/NameText"));
-			game.Player.Run("pick UIRoot/UILayer/JubaoPanel(Clone)/DropDownObject/Dropdown 1");
+			if (option != null)
+			{
+				game.Player.Run("pick UIRoot/UILayer/JubaoPanel(Clone)/DropDownObject/Dropdown " + option);
+			}
 			game.Player.Run("click UIRoot/UILayer/JubaoPanel(Clone)/SendBtn");
 			Assert.Contains("已成功举报该用户", game.Tree(Top));
 			game.Until(() => game.Received("http AddReport"));
-			Assert.Contains("\"class\":\"1\",\"rid\":\"p1\",\"rtype\":\"2\"", game.Server.Log.Find(l => l.StartsWith("http AddReport")));
+			Assert.Contains("\"class\":\"1\",\"rid\":\"p1\",\"rtype\":\"" + reportType + "\"", game.Server.Log.Find(l => l.StartsWith("http AddReport")));
 		}
 	}
 
