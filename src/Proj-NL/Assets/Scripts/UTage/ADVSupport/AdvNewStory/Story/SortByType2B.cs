@@ -5,13 +5,13 @@ public class SortByType2B : IComparer<usercmd.RetFansList.FanUser>
 {
     public int Compare(usercmd.RetFansList.FanUser a, usercmd.RetFansList.FanUser b)
     {
-        uint q = a.FollowTime;
-        uint v = b.FollowTime;
-        if (q > v)
+        uint followTime1 = a.FollowTime;
+        uint followTime2 = b.FollowTime;
+        if (followTime1 > followTime2)
         {
             return -1;
         }
-        else if (q == v)
+        else if (followTime1 == followTime2)
         {
             return 0;
         }

@@ -5,13 +5,13 @@ public class SortByType2C : IComparer<usercmd.RetFansList.FanUser>
 {
     public int Compare(usercmd.RetFansList.FanUser a, usercmd.RetFansList.FanUser b)
     {
-        uint q = a.State;
-        uint v = b.State;
-        if (q > v)
+        uint state1 = a.State;
+        uint state2 = b.State;
+        if (state1 > state2)
         {
             return -1;
         }
-        else if (q < v)
+        else if (state1 < state2)
         {
             return 1;
         }

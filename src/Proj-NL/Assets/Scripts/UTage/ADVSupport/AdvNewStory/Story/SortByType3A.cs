@@ -5,13 +5,13 @@ public class SortByType3A : IComparer<usercmd.RetBlackList.BlackUser>
 {
     public int Compare(usercmd.RetBlackList.BlackUser a, usercmd.RetBlackList.BlackUser b)
     {
-        uint q = a.BeEatNum;
-        uint v = b.BeEatNum;
-        if (q > v)
+        uint beEatNum1 = a.BeEatNum;
+        uint beEatNum2 = b.BeEatNum;
+        if (beEatNum1 > beEatNum2)
         {
             return -1;
         }
-        else if (q == v)
+        else if (beEatNum1 == beEatNum2)
         {
             return 0;
         }

@@ -5,13 +5,13 @@ public class SortByType3B : IComparer<usercmd.RetBlackList.BlackUser>
 {
     public int Compare(usercmd.RetBlackList.BlackUser a, usercmd.RetBlackList.BlackUser b)
     {
-        uint q = a.BeEatTime;
-        uint v = b.BeEatTime;
-        if (q > v)
+        uint beEatTime1 = a.BeEatTime;
+        uint beEatTime2 = b.BeEatTime;
+        if (beEatTime1 > beEatTime2)
         {
             return -1;
         }
-        else if (q == v)
+        else if (beEatTime1 == beEatTime2)
         {
             return 0;
         }
