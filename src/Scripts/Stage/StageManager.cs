@@ -32,7 +32,7 @@ public static class StageManager
         }
         _isSwitching = true;
         _onShown = onShown;
-        _currentStage = type == EnumStageType.UI ? new UIStage() : type == EnumStageType.GUIDE ? new GuideSatge() : (BaseStage)new BattleStage();
+        _currentStage = type == EnumStageType.UI ? new UIStage() : type == EnumStageType.GUIDE ? new GuideSatge() : new BattleStage();
         _currentStage.AddEventListener(BaseEvent.COMPLETE, OnStageLoaded);
         _currentStage.Init();
         _currentStage.Preload();
