@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using LITJson;
+using LitJson;
 using DG.Tweening;
 using System;
 

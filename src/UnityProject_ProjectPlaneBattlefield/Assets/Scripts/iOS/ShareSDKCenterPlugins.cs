@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using LITJson;
+using LitJson;
 using cn.sharesdk.unity3d;
 using System;
 

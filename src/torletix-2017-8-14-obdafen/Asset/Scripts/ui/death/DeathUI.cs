@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using usercmd;
-using toyJson;
+using LitJson;
 
 public class DeathUI : MonoBehaviour {
 

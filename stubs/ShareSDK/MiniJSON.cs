@@ -1,7 +1,7 @@
-// Stand-in for the MiniJSON encoder (imported with LITJson): jsonEncode handed on to Newtonsoft.Json.
+// Stand-in for the share SDK's MiniJSON encoder: jsonEncode handed on to Newtonsoft.Json.
 using Newtonsoft.Json;
 
-namespace LITJson
+namespace cn.sharesdk.unity3d
 {
 	public static class MiniJSON
 	{
