@@ -19,16 +19,12 @@ namespace UnityEngine
 			height = requestedHeight;
 		}
 
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)

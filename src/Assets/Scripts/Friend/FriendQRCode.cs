@@ -115,7 +115,7 @@ public class FriendQRCode : AppModule
     public void Open()
     {
         gameObject.SetActive(true);
-        if (CamTexure != null && !CamTexure.isPlaying)
+        if (CamTexure != null)
         {
             CamTexure.Play();
         }
