@@ -169,8 +169,12 @@ public class AccountTests
 			Do(game, "type " + Reset + "/ChangePassWordPanel/Two/NewPasswordNumObj/InputField 888888", "click " + Reset + "/ChangePassWordPanel/Two/SuretBtn");
 			Toast(game, "设置新密码成功");
 			Assert.True(game.Received("http ChangePasswd {\"c\":\"34\",\"sign\":\"7103f8bc125ca71aae856d7410f21151\",\"new\":\"888888\",\"old\":\"e10adc3949ba59abbe56e057f20f883e\",\"a\":\"guest7\"}"));
-			Assert.Equal("888888", PlayerPrefs.GetString("LOCAL_PASSWORD"));
+			Assert.Equal("21218cca77804d2ba1922c33e0151105", PlayerPrefs.GetString("LOCAL_PASSWORD"));
 			Assert.DoesNotContain("ChangePassWordPanel", game.Tree(Reset));
+			// the next start logs in with the stored hash, as it did with the typed password
+			new Player(game.Server.HttpPort.ToString());
+			game.Until(() => game.Server.Log.FindAll(l => l.StartsWith("http Login")).Count == 2);
+			Assert.Contains("\"p\":\"21218cca77804d2ba1922c33e0151105\"", game.Server.Log.FindLast(l => l.StartsWith("http Login")));
 		}
 	}
 
@@ -184,6 +188,7 @@ public class AccountTests
 				"type " + Reset + "/CreatePassWordPanel/Content/NewPasswordNumObj/InputField 654321", "click " + Reset + "/CreatePassWordPanel/Content/SuretBtn");
 			Toast(game, "创建密码成功");
 			Assert.True(game.Received("http SetPasswd {\"c\":\"29\",\"sign\":\"09dc1050515b1bee7ff8d881b88f233d\",\"old\":\"\",\"new\":\"654321\",\"a\":\"guest7\"}"));
+			Assert.Equal("c33367701511b4f6020ec61ded352059", PlayerPrefs.GetString("LOCAL_PASSWORD"));
 			string reset = game.Tree(Reset);
 			Assert.Contains("ChangePassWordBtn", reset);
 			Assert.DoesNotContain("CreatePassWord", reset);

@@ -132,7 +132,7 @@ internal class ChangePassWordPanel:MonoBehaviour
 		Hide();
 		PopManager.ShowSimpleItem("设置新密码成功",POP_TYPE.NONE,1.5f);
 		LoginManager.Password=accountNewPasswordInputField.text.Trim();
-		PlayerPrefs.SetString("LOCAL_PASSWORD",LoginManager.Password);
+		PlayerPrefs.SetString("LOCAL_PASSWORD",GeneralUtils.ToMd5(LoginManager.Password));
 		LoginManager.DispatchEvent("UpdatePassword",null);
 	}
 	
@@ -141,7 +141,7 @@ internal class ChangePassWordPanel:MonoBehaviour
 		Hide();
 		PopManager.ShowSimpleItem("设置新密码成功",POP_TYPE.NONE,1.5f);
 		LoginManager.Password=accountNewPasswordInputField.text.Trim();
-		PlayerPrefs.SetString("LOCAL_PASSWORD",LoginManager.Password);
+		PlayerPrefs.SetString("LOCAL_PASSWORD",GeneralUtils.ToMd5(LoginManager.Password));
 		LoginManager.DispatchEvent("UpdatePassword",null);
 	}
 	

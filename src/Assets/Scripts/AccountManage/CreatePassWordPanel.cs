@@ -50,7 +50,7 @@ internal class CreatePassWordPanel:MonoBehaviour
 		Hide();
 		PopManager.ShowSimpleItem("创建密码成功",POP_TYPE.NONE,1.5f);
 		LoginManager.Password=accountPasswordInputField.text.Trim();
-		PlayerPrefs.SetString("LOCAL_PASSWORD",LoginManager.Password);
+		PlayerPrefs.SetString("LOCAL_PASSWORD",GeneralUtils.ToMd5(LoginManager.Password));
 		LoginManager.DispatchEvent("UpdateName",null);
 	}
 	public void OnDestroy()

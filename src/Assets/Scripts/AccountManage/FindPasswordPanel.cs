@@ -85,7 +85,7 @@ internal class FindPasswordPanel:MonoBehaviour
 			usercmd.RetResetPassword sm=evt.GetData<usercmd.RetResetPassword>();
 			
 			PlayerPrefs.SetString("LOCAL_WOB_UNITY_ACCOUNT",sm.Account);
-			PlayerPrefs.SetString("LOCAL_PASSWORD",passwordNumTxt.text.Trim());
+			PlayerPrefs.SetString("LOCAL_PASSWORD",GeneralUtils.ToMd5(passwordNumTxt.text.Trim()));
 			PlayerPrefs.SetInt("LOCAL_MOPE_BINDPHONE",1);
 			
 			LoginManager.Account=sm.Account;
